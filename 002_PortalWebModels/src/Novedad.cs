@@ -1,0 +1,8 @@
+namespace PortalWeb.Models
+{
+    using System.ComponentModel.DataAnnotations.Schema;
+
+    public partial class Novedad : Contenido
+    {
+    }
+}
