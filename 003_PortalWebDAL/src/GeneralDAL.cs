@@ -6,6 +6,7 @@ using SQLDBConnection;
 using System.Linq;
 using PortalWeb.Models;
 using PortalWeb.Models.DTO;
+using PortalWeb.Services;
 
 #endregion
 

@@ -4,7 +4,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using PortalWeb.BLL.Interfaces;
 using PortalWeb.Models;
-using PortalWeb.Resources;
+using Resources;
 using System.Threading;
 
 namespace PortalWeb.Controllers

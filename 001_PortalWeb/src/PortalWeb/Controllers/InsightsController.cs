@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using PortalWeb.Models;
+using PortalWeb.Models.VM;
 using PortalWeb.BLL.Interfaces;
 
 namespace PortalWeb.Controllers

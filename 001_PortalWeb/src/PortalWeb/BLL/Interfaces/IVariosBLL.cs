@@ -1,0 +1,7 @@
+
+namespace PortalWeb.BLL.Interfaces
+{
+    public interface IVariosBLL
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using PortalWeb.Models;
+
+namespace PortalWeb
+{
+    public interface ITools
+    {
+        void SendMail(QEmail q);
+        void SendMailAlways(QEmail q);
+    }
+}

@@ -1,0 +1,11 @@
+using PortalWeb.Models;
+
+namespace PortalWeb.DAL.Interfaces
+{
+	public interface IHiringRoomDAL
+	{
+		HiringRoom GetTokens();
+		bool Insert(HiringRoom hr);
+		bool Update(HiringRoom hr);
+	}
+}

@@ -1,0 +1,11 @@
+using PortalWeb.Models;
+
+namespace PortalWeb.DAL.Interfaces
+{
+	public interface IPodcastsDAL
+	{
+		IList<Podcast> GetPodcasts(string culture);
+		Podcast GetPodcast(QPodcast q);
+		IList<PodcastEpisodio> GetPodcastsEpisodiosByParams(QPodcast q);
+	}
+}

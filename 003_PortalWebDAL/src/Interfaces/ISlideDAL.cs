@@ -1,0 +1,9 @@
+using PortalWeb.Models;
+
+namespace PortalWeb.DAL.Interfaces
+{
+	public interface ISlideDAL
+	{
+		IList<Slide> GetSlidesBySectionName(string sectionName, string culture);
+	}
+}

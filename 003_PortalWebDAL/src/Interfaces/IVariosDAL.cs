@@ -1,0 +1,6 @@
+namespace PortalWeb.DAL.Interfaces
+{
+	public interface IVariosDAL
+	{
+	}
+}

@@ -1,0 +1,48 @@
+using Microsoft.AspNetCore.Mvc.Testing;
+using Npgsql;
+
+namespace PortalWeb.Tests
+{
+    /// <summary>
+    /// The site as Program starts it, against the real database that servicios.sh loads.
+    /// </summary>
+    public class Sitio : IDisposable
+    {
+        private readonly WebApplicationFactory<Program> _factory = new();
+
+        public const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=portalweb;Username=portalweb;Password=portalweb";
+
+        public HttpClient Cliente(bool ajax = false)
+        {
+            var client = _factory.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+            if (ajax) client.DefaultRequestHeaders.Add("X-Requested-With", "XMLHttpRequest");
+            return client;
+        }
+
+        public void Dispose()
+        {
+            _factory.Dispose();
+        }
+
+        /// <summary>
+        /// Runs one statement with its values as parameters @p0, @p1...; returns the first column
+        /// of the first row, if any.
+        /// </summary>
+        public static object Sql(string sql, params object[] values)
+        {
+            using var cn = new NpgsqlConnection(ConnectionString);
+            cn.Open();
+            using var cmd = new NpgsqlCommand(sql, cn);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
+            return cmd.ExecuteScalar();
+        }
+
+        /// <summary>
+        /// An id no row of the table holds yet.
+        /// </summary>
+        public static int NuevoId(string tabla)
+        {
+            return Convert.ToInt32(Sql($"SELECT coalesce(max(id), 0) + 1 + floor(random() * 1000)::int FROM {tabla}"));
+        }
+    }
+}

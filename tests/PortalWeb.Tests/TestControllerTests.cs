@@ -1,0 +1,21 @@
+namespace PortalWeb.Tests
+{
+    public class TestControllerTests : IClassFixture<Sitio>
+    {
+        private readonly Sitio _sitio;
+
+        public TestControllerTests(Sitio sitio)
+        {
+            _sitio = sitio;
+        }
+
+        [Fact]
+        public async Task CheckTestingDevuelveElTextoSoloConNumeroPositivo()
+        {
+            var client = _sitio.Cliente();
+
+            Assert.Equal("{\"obj\":\"x\",\"ok\":true}", await client.GetStringAsync("/Test/CheckTesting?nroPrueba=1&txtPrueba=x"));
+            Assert.Equal("{\"ok\":false}", await client.GetStringAsync("/Test/CheckTesting?nroPrueba=0&txtPrueba=x"));
+        }
+    }
+}
