@@ -1,16 +1,24 @@
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Npgsql;
 
 namespace PortalWeb.Tests
 {
     /// <summary>
-    /// The site as Program starts it, against the real database that servicios.sh loads.
+    /// The site as Program starts it, against the tests' own database, which servicios.sh loads
+    /// with the same schema as the site's.
     /// </summary>
     public class Sitio : IDisposable
     {
-        private readonly WebApplicationFactory<Program> _factory = new();
+        public const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=portalweb_pruebas;Username=portalweb;Password=portalweb";
 
-        public const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=portalweb;Username=portalweb;Password=portalweb";
+        static Sitio()
+        {
+            Environment.SetEnvironmentVariable("ConnectionStrings__PortalWeb", ConnectionString);
+        }
+
+        // Production, as the README starts it: errors go through the ExceptionMiddleware.
+        private readonly WebApplicationFactory<Program> _factory = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.UseEnvironment("Production"));
 
         public HttpClient Cliente(bool ajax = false)
         {

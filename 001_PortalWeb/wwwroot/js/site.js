@@ -1,0 +1,64 @@
+// Loader: every element with data-url is filled by an XHR to that address (jQuery sends
+// X-Requested-With, which the [AjaxOnly] actions need). An empty answer hides the element.
+// Sections inside a loaded section are loaded in turn.
+function CargarSecciones(raiz) {
+    $(raiz || document).find('[data-url]').each(function () {
+        var url = $(this).attr('data-url');
+        $(this).removeAttr('data-url');
+        CargarSeccion(this, url);
+    });
+}
+
+// Fills el with the answer of url for the query datos (a serialised form, or nothing); el
+// remembers both, so that its pager can ask for another page.
+function CargarSeccion(el, url, datos) {
+    var $el = $(el);
+    $el.addClass('panel-cargado').data('carga', { url: url, datos: datos || '' });
+    return $.ajax({ url: url, data: datos || '', cache: false }).done(function (html) {
+        $el.html(html).toggle($.trim(html) !== '');
+        CargarSecciones($el);
+        if (window.lazyLoadInstance) lazyLoadInstance.update();
+    });
+}
+
+// A pager link reloads the nearest loaded panel with NroPag set to its page.
+$(document).on('click', '[data-pagina]', function (e) {
+    e.preventDefault();
+    var $panel = $(this).closest('.panel-cargado');
+    var carga = $panel.data('carga');
+    var datos = new URLSearchParams(carga.datos);
+    datos.set('NroPag', $(this).data('pagina'));
+    CargarSeccion($panel, carga.url, datos.toString());
+});
+
+var lazyLoadInstance;
+
+$(function () {
+    lazyLoadInstance = new LazyLoad({ elements_selector: '.lazy' });
+    CargarSecciones();
+});
+
+// With an address, loads it into the page's modal and shows it; without one, closes the modal.
+function AbrirModalPersonalizado(url) {
+    var $modal = $('#modalPersonalizado');
+    if (!url) {
+        $modal.hide().empty();
+        return;
+    }
+    CargarSeccion($modal, url);
+}
+
+// Puts the marketing form formId into the element selector (the forms service is set in
+// AppSettings:URL_FORMULARIOS).
+function CargarFormularioDynamics(selector, formId) {
+    var src = $('body').data('formularios') + encodeURIComponent(formId);
+    $(selector).html($('<iframe class="formulario-dynamics"></iframe>').attr('src', src));
+}
+
+function AnimacionCarruselInsights() {
+    new Swiper('#pnlCarruselInsights-inside .swiper-container', {
+        slidesPerView: 'auto',
+        spaceBetween: 20,
+        navigation: { nextEl: '.swiper-button-next', prevEl: '.swiper-button-prev' }
+    });
+}
