@@ -11,7 +11,7 @@ BEGIN
         EXECUTE 'DROP FUNCTION ' || f || ' CASCADE';
     END LOOP;
 END $$;
-DROP VIEW IF EXISTS v_insights, v_novedades, v_eventos CASCADE;
+DROP VIEW IF EXISTS v_insights, v_novedades, v_eventos, v_profesionales CASCADE;
 
 -- Title and meta description of the home page.
 CREATE TABLE IF NOT EXISTS textos_meta (
@@ -358,3 +358,41 @@ RETURNS SETOF v_insights
 LANGUAGE sql STABLE AS $$
     SELECT * FROM v_insights v WHERE v.culture = $1 ORDER BY v.fecha_publicacion DESC, v."Id" DESC LIMIT 8
 $$;
+
+-- Shared by the searches: a date typed as dd/mm/yyyy (the date pickers' format), or null.
+CREATE FUNCTION portal_fecha(fecha text)
+RETURNS date
+LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce($1, '') = '' THEN NULL ELSE to_date($1, 'DD/MM/YYYY') END
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_AreasPracticas_GetCombo(culture text)
+RETURNS TABLE ("Id" int, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a.id, a.name FROM areas_practicas a WHERE a.culture = $1 ORDER BY a.name
+$$;
+
+-- Professionals with the columns of Profesional; the last, lower-case columns are for filtering.
+CREATE VIEW v_profesionales AS
+SELECT p.id AS "Id", p.kind AS "Kind", p.name AS "Name", p.email AS "Email", p.picture AS "Picture", p.phone AS "Phone",
+       p.slug AS "Slug", p.cv AS "Cv", p.vcard AS "VCard", p.linkedin AS "Linkedin", p.cargo AS "Cargo", p.empresa AS "Empresa",
+       p.link_personal AS "LinkPersonal", p.culture, p.posicion
+FROM profesionales p;
+
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetById(Id int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_profesionales p WHERE p."Id" = $1 AND p.culture = $2
+$$;
+
+-- Insights (issue 4)
+
+-- Events and news (issue 5)
+
+-- Practice areas and professionals (issue 6)
+
+-- Podcasts and awards (issue 7)
+
+-- Share by e-mail (issue 9)
+
+-- Firm pages and careers (issue 10)

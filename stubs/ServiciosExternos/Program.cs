@@ -22,4 +22,8 @@ app.MapPost("/formularios/{id}", async (string id, HttpRequest request) =>
     return Results.Content("<p style=\"font-family: sans-serif\">Gracias / Thank you</p>", "text/html");
 });
 
+// reCAPTCHA verify stand-in (issue 9)
+
+// HiringRoom API stand-in (issue 10)
+
 app.Run();

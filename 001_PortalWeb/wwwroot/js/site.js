@@ -62,3 +62,15 @@ function AnimacionCarruselInsights() {
         navigation: { nextEl: '.swiper-button-next', prevEl: '.swiper-button-prev' }
     });
 }
+
+// Insights (issue 4)
+
+// Events and news (issue 5)
+
+// Practice areas and professionals (issue 6)
+
+// Podcasts and awards (issue 7)
+
+// Share by e-mail and read aloud (issue 9)
+
+// Firm pages and careers (issue 10)
