@@ -394,5 +394,21 @@ $$;
 -- Podcasts and awards (issue 7)
 
 -- Share by e-mail (issue 9)
+-- Who shared which item with whom; tipo is TypoItemCompartido's number (1 Articulo ... 5 Evento).
+CREATE TABLE IF NOT EXISTS auditoria_compartidos (
+    id serial PRIMARY KEY,
+    fecha timestamp NOT NULL DEFAULT now(),
+    destinatarios text NOT NULL,
+    remitente text NOT NULL,
+    comentario text,
+    item_id int NOT NULL,
+    tipo int NOT NULL
+);
+
+CREATE FUNCTION SP_PortalWeb2023_Auditoria_InsertShare(Destinatarios text, Remitente text, Comentario text, Item_Id int, Tipo int)
+RETURNS boolean
+LANGUAGE sql AS $$
+    INSERT INTO auditoria_compartidos (destinatarios, remitente, comentario, item_id, tipo) VALUES ($1, $2, $3, $4, $5) RETURNING true
+$$;
 
 -- Firm pages and careers (issue 10)

@@ -1,6 +1,7 @@
 // Stand-in for the outside services the portal calls, on this machine (servicios.sh starts it on
 // http://127.0.0.1:5100): the marketing-forms loader, which renders a plain form for a form id and
-// keeps what is sent through it in formularios.jsonl beside the program.
+// keeps what is sent through it in formularios.jsonl beside the program; the reCAPTCHA widget
+// script and its verify address.
 using System.Net;
 using System.Text.Json;
 
@@ -23,6 +24,34 @@ app.MapPost("/formularios/{id}", async (string id, HttpRequest request) =>
 });
 
 // reCAPTCHA verify stand-in (issue 9)
+// Valid only with the secret it is set with (setting SecretoCaptcha, by default the placeholder the
+// site sends) and a non-empty response, as the widget below gives once its box is ticked.
+string secretoCaptcha = app.Configuration["SecretoCaptcha"] ?? "RECAPTCHA_SECRET_KEY_PLACEHOLDER";
+app.MapPost("/recaptcha/api/siteverify", async (HttpRequest request) =>
+{
+    var form = await request.ReadFormAsync();
+    bool valido = form["secret"] == secretoCaptcha && !string.IsNullOrEmpty(form["response"]);
+    return Results.Json(new { success = valido, challenge_ts = DateTime.UtcNow.ToString("o"), hostname = "127.0.0.1" });
+});
+
+// The widget: each .g-recaptcha gets a checkbox that sets its g-recaptcha-response field to a token;
+// grecaptcha.getResponse() and reset() as in the real API.
+app.MapGet("/recaptcha/api.js", () => Results.Content("""
+    document.querySelectorAll('.g-recaptcha:not([data-hecho])').forEach(function (el) {
+        el.setAttribute('data-hecho', '1');
+        el.innerHTML = '<label style="border: 1px solid #ccc; padding: 8px"><input type="checkbox"> No soy un robot / I am not a robot</label>'
+            + '<input type="hidden" name="g-recaptcha-response" value="">';
+        el.querySelector('input[type=checkbox]').onchange = function () {
+            el.querySelector('[name=g-recaptcha-response]').value = this.checked ? 'token-' + Date.now() : '';
+        };
+    });
+    window.grecaptcha = {
+        getResponse: function () { var r = document.querySelector('[name=g-recaptcha-response]'); return r ? r.value : ''; },
+        reset: function () {
+            document.querySelectorAll('.g-recaptcha [type=checkbox]').forEach(function (c) { c.checked = false; c.onchange(); });
+        }
+    };
+    """, "text/javascript"));
 
 // HiringRoom API stand-in (issue 10)
 

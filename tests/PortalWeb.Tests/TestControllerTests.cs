@@ -17,5 +17,16 @@ namespace PortalWeb.Tests
             Assert.Equal("{\"obj\":\"x\",\"ok\":true}", await client.GetStringAsync("/Test/CheckTesting?nroPrueba=1&txtPrueba=x"));
             Assert.Equal("{\"ok\":false}", await client.GetStringAsync("/Test/CheckTesting?nroPrueba=0&txtPrueba=x"));
         }
+
+        [Fact]
+        public async Task MailEntregaElMensajeDePruebaSinTls()
+        {
+            int antes = CompartirTests.Correos("usuario.prueba@correo.example").Count;
+
+            Assert.Contains("Mensaje Enviado", await _sitio.Cliente().GetStringAsync("/Test/Mail"));
+            var correo = Assert.Single(CompartirTests.Correos("usuario.prueba@correo.example").Skip(antes));
+            Assert.Equal("Prueba", correo.GetProperty("asunto").GetString());
+            Assert.False(correo.GetProperty("tls").GetBoolean());
+        }
     }
 }

@@ -72,5 +72,39 @@ function AnimacionCarruselInsights() {
 // Podcasts and awards (issue 7)
 
 // Share by e-mail and read aloud (issue 9)
+var itemCompartido, audioLeido;
+
+// Opens the share form in the page's modal for the item (tipo: Articulo, Dossier, CasoEstudio,
+// Novedad or Evento); the content sent is a link to the current page.
+function AbrirCompartirPorEmail(idItem, tipo) {
+    itemCompartido = { IdItem: idItem, Tipo: tipo, Contenido: $('<a>').attr('href', location.href).text(document.title)[0].outerHTML };
+    AbrirModalPersonalizado('/Home/ModalCompartirPorEmail');
+}
+
+// Called by the loaded modal: fills in the item, then posts the form with the captcha's response
+// to CompartirPorEmail and shows its answer.
+function PrepararCompartirPorEmail(selector) {
+    var $form = $(selector);
+    $.each(itemCompartido || {}, function (campo, valor) { $form.find('[name=' + campo + ']').val(valor); });
+    $.validator.unobtrusive.parse($form);
+    $form.on('submit', function (e) {
+        e.preventDefault();
+        if (!$form.valid()) return;
+        var mostrar = function (r) {
+            $('#respuestaCompartir').text(r.success ? $form.data('enviado') : r.message || $form.data('error')).toggleClass('text-danger', !r.success);
+            if (r.success) $form.find(':input').prop('disabled', true); else if (window.grecaptcha) grecaptcha.reset();
+        };
+        $.post('/Home/CompartirPorEmail', $form.serialize() + '&captcha=' + encodeURIComponent(window.grecaptcha ? grecaptcha.getResponse() : ''))
+            .done(mostrar).fail(function () { mostrar({ success: false }); });
+    });
+}
+
+// Reads the element's text aloud in the page's language; called again while it plays, stops it.
+function LeerEnVozAlta(selector) {
+    if (audioLeido && !audioLeido.paused) return audioLeido.pause();
+    fetch('/Home/ObtenerAudio', { method: 'POST', body: new URLSearchParams({ text: $(selector).text().replace(/\s+/g, ' ').trim() }) })
+        .then(function (r) { return r.blob(); })
+        .then(function (audio) { if (audio.size) (audioLeido = new Audio(URL.createObjectURL(audio))).play(); });
+}
 
 // Firm pages and careers (issue 10)
