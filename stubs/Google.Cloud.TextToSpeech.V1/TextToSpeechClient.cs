@@ -61,7 +61,11 @@ namespace Google.Cloud.TextToSpeech.V1
             await process.StandardOutput.BaseStream.CopyToAsync(audio);
             await process.WaitForExitAsync();
             if (process.ExitCode != 0) throw new InvalidOperationException("espeak-ng exited with " + process.ExitCode);
-            return new SynthesizeSpeechResponse { AudioContent = ByteString.CopyFrom(audio.ToArray()) };
+            // Written to a pipe, the WAV header leaves its sizes unset: fill in the RIFF and data sizes.
+            byte[] wav = audio.ToArray();
+            BitConverter.GetBytes(wav.Length - 8).CopyTo(wav, 4);
+            BitConverter.GetBytes(wav.Length - 44).CopyTo(wav, 40);
+            return new SynthesizeSpeechResponse { AudioContent = ByteString.CopyFrom(wav) };
         }
     }
 }
