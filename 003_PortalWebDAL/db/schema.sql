@@ -392,6 +392,215 @@ $$;
 -- Practice areas and professionals (issue 6)
 
 -- Podcasts and awards (issue 7)
+-- Podcasts and their episodes; an episode relates to professionals and practice areas.
+CREATE TABLE IF NOT EXISTS podcasts (
+    id int NOT NULL,
+    culture text NOT NULL,
+    titulo text NOT NULL,
+    slug text NOT NULL,
+    copete text,
+    descripcion text,
+    picture text,
+    picture_description text,
+    meta_title text,
+    meta_description text,
+    fecha_edicion timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (id, culture)
+);
+
+-- duracion in minutes; speakers as the page shows them.
+CREATE TABLE IF NOT EXISTS podcast_episodios (
+    id int NOT NULL,
+    culture text NOT NULL,
+    podcast_id int NOT NULL,
+    numero int NOT NULL,
+    titulo text NOT NULL,
+    slug text NOT NULL,
+    copete text,
+    descripcion text,
+    picture text,
+    picture_description text,
+    duracion int NOT NULL DEFAULT 0,
+    speakers text,
+    link_spotify text,
+    link_itunes text,
+    fecha_publicacion date NOT NULL DEFAULT current_date,
+    fecha_edicion timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (id, culture)
+);
+
+CREATE TABLE IF NOT EXISTS podcast_episodios_areas (
+    episodio_id int NOT NULL,
+    area_id int NOT NULL,
+    PRIMARY KEY (episodio_id, area_id)
+);
+
+CREATE TABLE IF NOT EXISTS podcast_episodios_profesionales (
+    episodio_id int NOT NULL,
+    profesional_id int NOT NULL,
+    PRIMARY KEY (episodio_id, profesional_id)
+);
+
+-- Awards: type is the {type} segment of institucional/{type}/{slug}-{id}; diversidad marks the
+-- diversity awards.
+CREATE TABLE IF NOT EXISTS premios (
+    id int NOT NULL,
+    culture text NOT NULL,
+    type text NOT NULL,
+    year int NOT NULL,
+    titulo text NOT NULL,
+    slug text NOT NULL,
+    copete text,
+    descripcion text,
+    picture text,
+    picture_description text,
+    meta_title text,
+    meta_description text,
+    diversidad boolean NOT NULL DEFAULT false,
+    fecha_edicion timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (id, culture)
+);
+
+CREATE TABLE IF NOT EXISTS premios_areas (
+    premio_id int NOT NULL,
+    area_id int NOT NULL,
+    PRIMARY KEY (premio_id, area_id)
+);
+
+DROP VIEW IF EXISTS v_podcasts, v_podcast_episodios, v_premios CASCADE;
+
+-- Podcasts with the columns of Podcast and their number of episodes in the same culture.
+CREATE VIEW v_podcasts AS
+SELECT c.id AS "Id", c.picture AS "Picture", c.picture_description AS "Picture_Description", c.titulo AS "Titulo",
+       c.copete AS "Copete", c.descripcion AS "Descripcion", c.slug || '-' || c.id AS "Route",
+       c.meta_title AS "MetaTitle", c.meta_description AS "MetaDescription", c.slug AS "Slug",
+       (SELECT count(*) FROM podcast_episodios e WHERE e.podcast_id = c.id AND e.culture = c.culture)::text AS "TotalEpisodios",
+       c.fecha_edicion AS "FechaEdicion", c.culture
+FROM podcasts c;
+
+-- Episodes with the columns of PodcastEpisodio (areas and professionals as in v_novedades).
+CREATE VIEW v_podcast_episodios AS
+SELECT t.id AS "Id", t.picture AS "Picture", t.picture_description AS "Picture_Description", t.titulo AS "Titulo",
+       t.copete AS "Copete", t.descripcion AS "Descripcion", to_char(t.fecha_publicacion, 'DD/MM/YYYY') AS "FechaPublicacion",
+       t.slug || '-' || t.id AS "Route", 'Podcast' AS "TipoPublicacion",
+       a.nombres AS "AreasPracticas", a.slugs AS "SlugsAreas", a.ids AS "AreasPracticasId",
+       p.nombres AS "Autores", p.slugs AS "SlugsAutores", NULL::text AS "MetaTitle", NULL::text AS "MetaDescription",
+       c.titulo AS "Titulo_Podcast", t.numero AS "Numero", t.duracion AS "Duracion", t.link_spotify AS "Link_Spotify",
+       t.link_itunes AS "Link_ITunes", t.podcast_id AS "IdPodcastPadre", c.slug AS "SlugPodcastPadre",
+       t.speakers AS "Speakers", t.fecha_edicion AS "FechaEdicion",
+       t.culture, t.fecha_publicacion, a.ids_array AS area_ids, p.ids_array AS profesional_ids
+FROM podcast_episodios t
+JOIN podcasts c ON c.id = t.podcast_id AND c.culture = t.culture
+LEFT JOIN LATERAL (
+    SELECT string_agg(x.name, ';' ORDER BY x.name) AS nombres, string_agg(x.slug || '-' || x.id, ';' ORDER BY x.name) AS slugs,
+           string_agg(x.id::text, ',' ORDER BY x.name) AS ids, array_agg(x.id) AS ids_array
+    FROM podcast_episodios_areas r JOIN areas_practicas x ON x.id = r.area_id AND x.culture = t.culture WHERE r.episodio_id = t.id) a ON true
+LEFT JOIN LATERAL (
+    SELECT string_agg(x.name, ';' ORDER BY x.name) AS nombres, string_agg(x.slug || '-' || x.id, ';' ORDER BY x.name) AS slugs,
+           array_agg(x.id) AS ids_array
+    FROM podcast_episodios_profesionales r JOIN profesionales x ON x.id = r.profesional_id AND x.culture = t.culture WHERE r.episodio_id = t.id) p ON true;
+
+CREATE VIEW v_podcast_episodios_pagina AS SELECT v.*, 0::bigint AS "TotalCount" FROM v_podcast_episodios v WHERE false;
+
+-- Awards with the columns of Premios; Ruta is the detail's address.
+CREATE VIEW v_premios AS
+SELECT t.id AS "Id", t.picture AS "Picture", t.picture_description AS "Picture_Description", t.titulo AS "Titulo",
+       t.copete AS "Copete", t.descripcion AS "Descripcion", t.year::text AS "FechaPublicacion",
+       t.slug || '-' || t.id AS "Route", 'Premio' AS "TipoPublicacion",
+       a.nombres AS "AreasPracticas", a.slugs AS "SlugsAreas", a.ids AS "AreasPracticasId",
+       t.meta_title AS "MetaTitle", t.meta_description AS "MetaDescription",
+       t.year AS "Year", t.type AS "Type", '/institucional/' || t.type || '/' || t.slug || '-' || t.id AS "Ruta",
+       t.fecha_edicion AS "FechaEdicion", t.culture, a.ids_array AS area_ids, t.diversidad
+FROM premios t
+LEFT JOIN LATERAL (
+    SELECT string_agg(x.name, ';' ORDER BY x.name) AS nombres, string_agg(x.slug || '-' || x.id, ';' ORDER BY x.name) AS slugs,
+           string_agg(x.id::text, ',' ORDER BY x.name) AS ids, array_agg(x.id) AS ids_array
+    FROM premios_areas r JOIN areas_practicas x ON x.id = r.area_id AND x.culture = t.culture WHERE r.premio_id = t.id) a ON true;
+
+CREATE VIEW v_premios_pagina AS SELECT v.*, 0::bigint AS "TotalCount" FROM v_premios v WHERE false;
+
+CREATE FUNCTION SP_PortalWeb2023_Podcast_Get(culture text)
+RETURNS SETOF v_podcasts
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_podcasts v WHERE v.culture = $1 ORDER BY v."Titulo", v."Id"
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Podcast_GetById(IdPodcast int, culture text)
+RETURNS SETOF v_podcasts
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_podcasts v WHERE v."Id" = $1 AND v.culture = $2
+$$;
+
+-- Episodes by words, professional, area, podcast and publication dates (dd/mm/yyyy), newest first.
+CREATE FUNCTION SP_PortalWeb2023_PodcastEpisodio_GetByParams(key text, profesionales int, areaspracticas int, IdPodcast int,
+    fechadesde text, fechahasta text, culture text, pageNumber int, PageSize int)
+RETURNS SETOF v_podcast_episodios_pagina
+LANGUAGE sql STABLE AS $$
+    SELECT v.*, count(*) OVER () FROM v_podcast_episodios v
+    WHERE v.culture = $7
+      AND (coalesce($1, '') = '' OR concat_ws(' ', v."Titulo", v."Copete", v."Descripcion", v."Speakers", v."Titulo_Podcast") ILIKE '%' || $1 || '%')
+      AND ($2 IS NULL OR $2 = ANY (v.profesional_ids))
+      AND ($3 IS NULL OR $3 = ANY (v.area_ids))
+      AND ($4 IS NULL OR v."IdPodcastPadre" = $4)
+      AND (portal_fecha($5) IS NULL OR v.fecha_publicacion >= portal_fecha($5))
+      AND (portal_fecha($6) IS NULL OR v.fecha_publicacion <= portal_fecha($6))
+    ORDER BY v.fecha_publicacion DESC, v."Numero" DESC, v."Id" DESC
+    LIMIT $9 OFFSET (greatest($8, 1) - 1) * $9
+$$;
+
+-- Awards by area and year, newest first.
+CREATE FUNCTION SP_PortalWeb2023_Premios_GetByParams(Areas int, Year int, culture text)
+RETURNS SETOF v_premios
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_premios v
+    WHERE v.culture = $3 AND ($1 IS NULL OR $1 = ANY (v.area_ids)) AND ($2 IS NULL OR v."Year" = $2)
+    ORDER BY v."Year" DESC, v."Id" DESC
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Premios_GetByParamsPaginado(Areas int, Year int, culture text, pageNumber int, PageSize int)
+RETURNS SETOF v_premios_pagina
+LANGUAGE sql STABLE AS $$
+    SELECT v.*, count(*) OVER () FROM SP_PortalWeb2023_Premios_GetByParams($1, $2, $3) v
+    ORDER BY v."Year" DESC, v."Id" DESC LIMIT $5 OFFSET (greatest($4, 1) - 1) * $5
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Premios_GetByBusqueda(Palabras text, culture text, pageNumber int, PageSize int)
+RETURNS SETOF v_premios_pagina
+LANGUAGE sql STABLE AS $$
+    SELECT v.*, count(*) OVER () FROM v_premios v
+    WHERE v.culture = $2 AND (coalesce($1, '') = '' OR concat_ws(' ', v."Titulo", v."Copete", v."Descripcion") ILIKE '%' || $1 || '%')
+    ORDER BY v."Year" DESC, v."Id" DESC
+    LIMIT $4 OFFSET (greatest($3, 1) - 1) * $4
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Premios_GetById(Id int, Type text, culture text)
+RETURNS SETOF v_premios
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_premios v WHERE v."Id" = $1 AND lower(v."Type") = lower($2) AND v.culture = $3
+$$;
+
+-- The years with awards of an area, newest first, for its year combo.
+CREATE FUNCTION SP_PortalWeb2023_Premios_GetYearsByArea(IdArea int)
+RETURNS TABLE ("Id" int, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT DISTINCT v."Year", v."Year"::text FROM v_premios v WHERE $1 IS NULL OR $1 = ANY (v.area_ids) ORDER BY 1 DESC
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Premios_GetByDiversidad(culture text)
+RETURNS SETOF v_premios
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_premios v WHERE v.culture = $1 AND v.diversidad ORDER BY v."Year" DESC, v."Id" DESC
+$$;
+
+-- The areas that have awards, for the awards page's area combo.
+CREATE FUNCTION SP_PortalWeb2023_AreasPracticas_GetComboByPremios(culture text)
+RETURNS TABLE ("Id" int, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a.id, a.name FROM areas_practicas a
+    WHERE a.culture = $1 AND EXISTS (SELECT 1 FROM premios_areas r JOIN premios p ON p.id = r.premio_id AND p.culture = a.culture WHERE r.area_id = a.id)
+    ORDER BY a.name
+$$;
+
 
 -- Share by e-mail (issue 9)
 

@@ -70,6 +70,28 @@ function AnimacionCarruselInsights() {
 // Practice areas and professionals (issue 6)
 
 // Podcasts and awards (issue 7)
+// Podcast search: the filters of a "see all" link (hProfesional, hAreas) are preselected, then
+// the episodes are searched.
+function InicializarBuscadorPodcast() {
+    var url = new URLSearchParams(location.search);
+    $('#hProfesionalPodcast').val(url.get('hProfesional') || '');
+    $('#frmBusquedaPodcast .date input').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
+    CargarSeccion('#pnlAreasPodcast', '/AreasPracticas/ObtenerComboAreas?identif=AreaPractica').always(function () {
+        $('#pnlAreasPodcast select').val(url.get('hAreas') || '');
+        BuscarPodcasts();
+    });
+}
+
+function BuscarPodcasts() {
+    CargarSeccion('#pnlEpisodiosPodcast', '/Podcasts/ObtenerEpisodios', $('#frmBusquedaPodcast').serialize());
+}
+
+// Awards' filters: a combo of a form with data-destino reloads that panel from the form's
+// data-accion with the form's values (area on the awards page, year in an area's panel).
+$(document).on('change', 'form[data-destino] select', function () {
+    var $form = $(this.form);
+    CargarSeccion($form.data('destino'), $form.data('accion'), $form.serialize());
+});
 
 // Share by e-mail and read aloud (issue 9)
 
