@@ -390,6 +390,94 @@ $$;
 -- Events and news (issue 5)
 
 -- Practice areas and professionals (issue 6)
+-- International desks (Varios rows) and the professionals who are their contacts.
+CREATE TABLE IF NOT EXISTS international_desks (
+    id int NOT NULL,
+    culture text NOT NULL,
+    titulo text NOT NULL,
+    descripcion text,
+    PRIMARY KEY (id, culture)
+);
+
+CREATE TABLE IF NOT EXISTS international_desks_profesionales (
+    desk_id int NOT NULL,
+    profesional_id int NOT NULL,
+    PRIMARY KEY (desk_id, profesional_id)
+);
+
+CREATE FUNCTION SP_PortalWeb2023_AreasPracticas_GetByProfesionalId(Id int, Culture text)
+RETURNS TABLE ("Id" int, "Name" text, "Slug" text, "Father" int)
+LANGUAGE sql STABLE AS $$
+    SELECT a.id, a.name, a.slug, coalesce(a.father, 0) FROM areas_practicas a
+    JOIN profesionales_areas r ON r.area_id = a.id WHERE r.profesional_id = $1 AND a.culture = $2 ORDER BY a.name
+$$;
+
+-- Areas that carry an award text (areas_practicas.premio).
+CREATE FUNCTION SP_PortalWeb2023_AreasPracticas_GetComboByPremios(culture text)
+RETURNS TABLE ("Id" int, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a.id, a.name FROM areas_practicas a WHERE a.culture = $1 AND coalesce(a.premio, '') <> '' ORDER BY a.name
+$$;
+
+-- Site search: words in the name, header or description.
+CREATE FUNCTION SP_PortalWeb2023_AreasPracticas_GetByBusqueda(Palabras text, culture text, pageNumber int, pageSize int)
+RETURNS TABLE ("Id" int, "Name" text, "Slug" text, "Father" int, "Header" text, "Description" text, "TotalCount" bigint)
+LANGUAGE sql STABLE AS $$
+    SELECT a.id, a.name, a.slug, coalesce(a.father, 0), a.header, a.description, count(*) OVER ()
+    FROM areas_practicas a
+    WHERE a.culture = $2 AND (coalesce($1, '') = '' OR a.name ILIKE '%' || $1 || '%' OR a.header ILIKE '%' || $1 || '%' OR a.description ILIKE '%' || $1 || '%')
+    ORDER BY a.name LIMIT $4 OFFSET (greatest($3, 1) - 1) * $4
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Varios_GetInternationalDesks(culture text)
+RETURNS TABLE ("Id" int, "Titulo" text, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT d.id, d.titulo, d.descripcion FROM international_desks d WHERE d.culture = $1 ORDER BY d.titulo
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByAreaPractica(IdAreaPractica int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM v_profesionales p JOIN profesionales_areas r ON r.profesional_id = p."Id"
+    WHERE r.area_id = $1 AND p.culture = $2 ORDER BY p."Name"
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByInternationalDesk(IdInternationalDesk int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM v_profesionales p JOIN international_desks_profesionales r ON r.profesional_id = p."Id"
+    WHERE r.desk_id = $1 AND p.culture = $2 ORDER BY p."Name"
+$$;
+
+-- The same rows with the TotalCount column of the paged search.
+CREATE VIEW v_profesionales_pagina AS SELECT v.*, 0::bigint AS "TotalCount" FROM v_profesionales v WHERE false;
+
+-- Words in the name, position or CV; Idioma and AreaPractica are ids; Posicion a position key.
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByParams(Palabras text, Idioma int, AreaPractica int, Posicion text, culture text, pageNumber int, PageSize int)
+RETURNS SETOF v_profesionales_pagina
+LANGUAGE sql STABLE AS $$
+    SELECT p.*, count(*) OVER () FROM v_profesionales p
+    WHERE p.culture = $5
+      AND (coalesce($1, '') = '' OR p."Name" ILIKE '%' || $1 || '%' OR p."Cargo" ILIKE '%' || $1 || '%' OR p."Cv" ILIKE '%' || $1 || '%')
+      AND ($2 IS NULL OR EXISTS (SELECT 1 FROM profesionales_idiomas i WHERE i.profesional_id = p."Id" AND i.idioma_id = $2))
+      AND ($3 IS NULL OR EXISTS (SELECT 1 FROM profesionales_areas a WHERE a.profesional_id = p."Id" AND a.area_id = $3))
+      AND (coalesce($4, '') = '' OR p.posicion = $4)
+    ORDER BY p."Name", p."Id" LIMIT $7 OFFSET (greatest($6, 1) - 1) * $7
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Idiomas_GetByProfesionalId(Id int, culture text)
+RETURNS TABLE ("Id" int, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT i.id, i.nombre FROM idiomas i JOIN profesionales_idiomas r ON r.idioma_id = i.id
+    WHERE r.profesional_id = $1 AND i.culture = $2 ORDER BY i.nombre
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Idiomas_GetCombo(culture text)
+RETURNS TABLE ("Id" int, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT i.id, i.nombre FROM idiomas i WHERE i.culture = $1 ORDER BY i.nombre
+$$;
+
 
 -- Podcasts and awards (issue 7)
 

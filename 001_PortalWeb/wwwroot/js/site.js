@@ -68,6 +68,25 @@ function AnimacionCarruselInsights() {
 // Events and news (issue 5)
 
 // Practice areas and professionals (issue 6)
+// Professionals' search (form frmBusqueda{identif}): loads the results of its filters into
+// pnlResultados{identif}; with mostrar, the form gives way to the count and the filters chosen.
+function BuscarProfesionales(identif, mostrar) {
+    var $form = $('#frmBusqueda' + identif);
+    $form.find('[name=NroPag]').val(1);
+    CargarSeccion($('#pnlResultados' + identif), '/Profesionales/GetProfesionalesByParams', $form.serialize()).done(function () {
+        if (!mostrar) return;
+        var filtros = $form.find('select').filter(function () { return this.value; }).map(function () { return $(this).find(':selected').text(); }).get();
+        $('#nroResultados').text($('#pnlResultados' + identif + ' [data-total]').data('total'));
+        $('#datosBusqueda').text([$form.find('[name=Palabras]').val()].concat(filtros).filter(Boolean).join(' | '));
+        NuevaBusquedaProfesionales(identif);
+    });
+}
+
+// Switches between the form and the result's count.
+function NuevaBusquedaProfesionales(identif) {
+    $('#frmBusqueda' + identif + ', #pnlBuscador' + identif + ' .modulo-result-content').toggle();
+}
+
 
 // Podcasts and awards (issue 7)
 
