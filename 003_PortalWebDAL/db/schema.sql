@@ -412,13 +412,6 @@ LANGUAGE sql STABLE AS $$
     JOIN profesionales_areas r ON r.area_id = a.id WHERE r.profesional_id = $1 AND a.culture = $2 ORDER BY a.name
 $$;
 
--- Areas that carry an award text (areas_practicas.premio).
-CREATE FUNCTION SP_PortalWeb2023_AreasPracticas_GetComboByPremios(culture text)
-RETURNS TABLE ("Id" int, "Descripcion" text)
-LANGUAGE sql STABLE AS $$
-    SELECT a.id, a.name FROM areas_practicas a WHERE a.culture = $1 AND coalesce(a.premio, '') <> '' ORDER BY a.name
-$$;
-
 -- Site search: words in the name, header or description.
 CREATE FUNCTION SP_PortalWeb2023_AreasPracticas_GetByBusqueda(Palabras text, culture text, pageNumber int, pageSize int)
 RETURNS TABLE ("Id" int, "Name" text, "Slug" text, "Father" int, "Header" text, "Description" text, "TotalCount" bigint)
