@@ -388,6 +388,131 @@ $$;
 -- Insights (issue 4)
 
 -- Events and news (issue 5)
+-- Agenda of an event edition: its days, and each day's entries in both languages.
+CREATE TABLE IF NOT EXISTS eventos_agenda (
+    id int PRIMARY KEY,
+    evento_id int NOT NULL,
+    fecha date NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS eventos_agenda_items (
+    id serial PRIMARY KEY,
+    agenda_id int NOT NULL,
+    culture text NOT NULL,
+    hora text,
+    titulo text,
+    contenido text,
+    orden int NOT NULL DEFAULT 0
+);
+
+-- What an edition left once it ended: its recordings or material (parte orders them), and the
+-- extra videos (url_video) and images (archivo_imagen) by tipo_contenido 'Video' or 'Imagen'.
+CREATE TABLE IF NOT EXISTS eventos_contenido (
+    id serial PRIMARY KEY,
+    evento_id int NOT NULL,
+    parte int NOT NULL DEFAULT 1,
+    url text NOT NULL,
+    origen text
+);
+
+CREATE TABLE IF NOT EXISTS eventos_contenido_extra (
+    id serial PRIMARY KEY,
+    evento_id int NOT NULL,
+    tipo_contenido text NOT NULL,
+    url_video text,
+    archivo_imagen text,
+    nombre_archivo_imagen text,
+    orden int NOT NULL DEFAULT 0
+);
+
+-- Searches: words in the title, summary or text; professional ids split by ','; an area; the
+-- event's days (or the news item's date) meeting the dd/mm/yyyy range; newest first.
+CREATE FUNCTION SP_PortalWeb2023_Evento_GetByParams(key text, profesionales text, areaspracticas int, fechadesde text,
+    fechahasta text, culture text, pageNumber int, PageSize int)
+RETURNS SETOF v_eventos_pagina
+LANGUAGE sql STABLE AS $$
+    SELECT v.*, count(*) OVER () FROM v_eventos v
+    WHERE v.culture = $6
+      AND (coalesce($1, '') = '' OR concat_ws(' ', v."Titulo", v."Copete", v."Descripcion", v."Contenido") ILIKE '%' || $1 || '%')
+      AND (coalesce($2, '') = '' OR v.profesional_ids && string_to_array($2, ',')::int[])
+      AND ($3 IS NULL OR $3 = ANY (v.area_ids))
+      AND (portal_fecha($4) IS NULL OR coalesce(v.fecha_hasta, v."FechaDesde")::date >= portal_fecha($4))
+      AND (portal_fecha($5) IS NULL OR v."FechaDesde"::date <= portal_fecha($5))
+    ORDER BY v."FechaDesde" DESC, v."Id" DESC
+    LIMIT $8 OFFSET (greatest($7, 1) - 1) * $8
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Evento_GetById(culture text, id int)
+RETURNS SETOF v_eventos
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_eventos v WHERE v."Id" = $2 AND v.culture = $1
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Evento_GetContenidoByEventoEdicion(IdEventoEdicion int)
+RETURNS TABLE ("Id" int, "Parte" int, "Url" text, "Origen" text)
+LANGUAGE sql STABLE AS $$
+    SELECT c.id, c.parte, c.url, c.origen FROM eventos_contenido c WHERE c.evento_id = $1 ORDER BY c.parte, c.id
+$$;
+
+-- The days that have entries in the language, in date order.
+CREATE FUNCTION SP_PortalWeb2023_Evento_GetPanelAgenda(IdEdicionEvento int, culture text)
+RETURNS TABLE ("Id" int, "FechaString" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a.id, to_char(a.fecha, 'DD/MM/YYYY') FROM eventos_agenda a
+    WHERE a.evento_id = $1 AND EXISTS (SELECT 1 FROM eventos_agenda_items i WHERE i.agenda_id = a.id AND i.culture = $2)
+    ORDER BY a.fecha, a.id
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Evento_GetDetalleAgenda(Id int, culture text)
+RETURNS TABLE ("Id" int, "HoraString" text, "Titulo" text, "Contenido" text, "Idioma" text, "FechaString" text)
+LANGUAGE sql STABLE AS $$
+    SELECT i.id, i.hora, i.titulo, i.contenido, i.culture, to_char(a.fecha, 'DD/MM/YYYY')
+    FROM eventos_agenda_items i JOIN eventos_agenda a ON a.id = i.agenda_id
+    WHERE i.agenda_id = $1 AND i.culture = $2 ORDER BY i.orden, i.id
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Evento_GetContenidoExtra(IdEdicionEvento int)
+RETURNS TABLE ("UrlVideo" text, "ArchivoImagen" text, "NombreArchivoImagen" text, "TipoContenido" text)
+LANGUAGE sql STABLE AS $$
+    SELECT c.url_video, c.archivo_imagen, c.nombre_archivo_imagen, c.tipo_contenido FROM eventos_contenido_extra c
+    WHERE c.evento_id = $1 ORDER BY c.orden, c.id
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Novedad_GetByParams(key text, profesionales text, areaspracticas int, fechadesde text,
+    fechahasta text, culture text, pageNumber int, PageSize int)
+RETURNS SETOF v_novedades_pagina
+LANGUAGE sql STABLE AS $$
+    SELECT v.*, count(*) OVER () FROM v_novedades v
+    WHERE v.culture = $6
+      AND (coalesce($1, '') = '' OR concat_ws(' ', v."Titulo", v."Copete", v."Descripcion") ILIKE '%' || $1 || '%')
+      AND (coalesce($2, '') = '' OR v.profesional_ids && string_to_array($2, ',')::int[])
+      AND ($3 IS NULL OR $3 = ANY (v.area_ids))
+      AND (portal_fecha($4) IS NULL OR v.fecha_publicacion >= portal_fecha($4))
+      AND (portal_fecha($5) IS NULL OR v.fecha_publicacion <= portal_fecha($5))
+    ORDER BY v.fecha_publicacion DESC, v."Id" DESC
+    LIMIT $8 OFFSET (greatest($7, 1) - 1) * $8
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Novedad_GetById(Id int, culture text)
+RETURNS SETOF v_novedades
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_novedades v WHERE v."Id" = $1 AND v.culture = $2
+$$;
+
+-- Contacts of a news item and speakers of an event edition.
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByNovedad(IdNovedad int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM v_profesionales p JOIN novedades_profesionales r ON r.profesional_id = p."Id"
+    WHERE r.novedad_id = $1 AND p.culture = $2 ORDER BY p."Name"
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByEdicionEvento(IdEdicionEvento int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM v_profesionales p JOIN eventos_profesionales r ON r.profesional_id = p."Id"
+    WHERE r.evento_id = $1 AND p.culture = $2 ORDER BY p."Name"
+$$;
 
 -- Practice areas and professionals (issue 6)
 

@@ -66,6 +66,57 @@ function AnimacionCarruselInsights() {
 // Insights (issue 4)
 
 // Events and news (issue 5)
+// Search forms of /events and /novedades-y-eventos (Shared/_BuscadorContenido, identif Eventos or
+// Novedades): area combo, date pickers, and the filters a "see all" link passes (?hAreas=,
+// ?hProfesional=), which search at once; otherwise the initial content is shown.
+function InicializarBuscadorContenido(identif) {
+    var params = new URLSearchParams(location.search);
+    var filtrado = false;
+    ['hAreas', 'hProfesional'].forEach(function (p) {
+        if (params.get(p)) { $('#' + p + identif).val(params.get(p)); filtrado = true; }
+    });
+    $('#frmBusqueda' + identif + ' .date input').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
+    $.get('/AreasPracticas/ObtenerComboAreas', { identif: 'ddlAreas' + identif }).done(function (html) {
+        $('#pnlAreas' + identif).html(html).find('select').val($('#hAreas' + identif).val())
+            .on('change', function () { $('#hAreas' + identif).val(this.value); });
+    }).always(function () {
+        if (filtrado) BuscarContenido(identif);
+        else NuevaBusquedaContenido(identif);
+    });
+}
+
+// Loads the first page of results into #pnlResultados{identif}, with their count and the filters used.
+function BuscarContenido(identif) {
+    var $form = $('#frmBusqueda' + identif);
+    var $panel = $('#pnlResultados' + identif);
+    var filtros = [$form.find('[name=Palabras]').val(), $('#hAreas' + identif).val() ? $('#ddlAreas' + identif + ' option:selected').text() : '',
+        $.grep([$form.find('[name=FechaDesde]').val(), $form.find('[name=FechaHasta]').val()], Boolean).join(' - ')];
+    CargarSeccion($panel, $form.data('buscar'), $form.serialize()).done(function () {
+        $('#nroResultados').text($panel.find('[data-total]').data('total') || 0);
+        $('#datosBusqueda').text($.grep(filtros, Boolean).join(' | '));
+        $('#resultado' + identif).show();
+    });
+    var idProfesional = $('#hProfesional' + identif).val();
+    if (idProfesional) $.getJSON('/Profesionales/ObtenerProfesional', { idProfesional: idProfesional }).done(function (nombre) {
+        filtros.push(nombre);
+        $('#datosBusqueda').text($.grep(filtros, Boolean).join(' | '));
+    });
+}
+
+// Clears the form and shows the initial content again.
+function NuevaBusquedaContenido(identif) {
+    var $form = $('#frmBusqueda' + identif);
+    $form[0].reset();
+    $form.find('input[type=hidden]:not([name=NroPag])').val('');
+    $('#resultado' + identif).hide();
+    var $panel = $('#pnlResultados' + identif);
+    CargarSeccion($panel, $panel.data('inicial'), 'NroPag=1');
+}
+
+// Agenda of an event: the chosen day's entries (the placeholder option stands for day 1).
+$(document).on('change', '#ddlAgenda', function () {
+    CargarSeccion('#pnlDetalleAgenda', '/Eventos/GetDetalleAgenda', 'idAgenda=' + (this.value || $(this).find('option').eq(1).val()));
+});
 
 // Practice areas and professionals (issue 6)
 

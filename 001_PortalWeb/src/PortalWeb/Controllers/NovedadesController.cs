@@ -202,9 +202,9 @@ namespace PortalWeb.Controllers
                 // the summary, in both cases with markup removed and the same suffix added.
                 ViewBag.Description = String.IsNullOrWhiteSpace(model.Novedad.MetaDescription) ? Tools.GenerarStringByHtml(model.Novedad.Copete) + tordevikTitle : Tools.GenerarStringByHtml(model.Novedad.MetaDescription) + tordevikTitle;
 
-                // The share path is built from the route's slug and id as given, so it matches the
-                // address the page was reached by.
-                model.share.UrlDetalle = $"publicacion/{slug}-{id}";
+                // The share path is the news route (novedad/) with the slug and id as given, so a
+                // shared link opens this page.
+                model.share.UrlDetalle = $"novedad/{slug}-{id}";
                 // Title and summary are URL-encoded because they go into share links as query
                 // values.
                 model.share.Titulo = System.Net.WebUtility.UrlEncode(model.Novedad.Titulo);
