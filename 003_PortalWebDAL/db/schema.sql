@@ -387,6 +387,81 @@ $$;
 
 -- Insights (issue 4)
 
+-- Paged search of the list page: a filter that is null, empty or 0 (tipo) filters nothing;
+-- profesionales is a list of ids split by ','; the dates are dd/mm/yyyy.
+CREATE FUNCTION SP_PortalWeb2023_Insights_GetByParams(key text, profesionales text, areaspracticas int, fechadesde text,
+    fechahasta text, tipo int, culture text, pageNumber int, PageSize int)
+RETURNS SETOF v_insights_pagina
+LANGUAGE sql STABLE AS $$
+    SELECT v.*, count(*) OVER () FROM v_insights v
+    WHERE v.culture = $7
+      AND (coalesce($1, '') = '' OR concat_ws(' ', v."Titulo", v."Copete", v."Descripcion", v."Introduction",
+           v."Challenge_Content", v."Solution_Content", v."Result_Content") ILIKE '%' || $1 || '%')
+      AND (coalesce($2, '') = '' OR v.profesional_ids && string_to_array($2, ',')::int[])
+      AND ($3 IS NULL OR $3 = ANY (v.area_ids))
+      AND v.fecha_publicacion >= coalesce(portal_fecha($4), '-infinity')
+      AND v.fecha_publicacion <= coalesce(portal_fecha($5), 'infinity')
+      AND coalesce($6, 0) IN (0, v.tipo)
+    ORDER BY v.fecha_publicacion DESC, v."Id" DESC
+    LIMIT $9 OFFSET (greatest($8, 1) - 1) * $9
+$$;
+
+-- One item of its own kind (1 article, 2 dossier, 3 case study).
+CREATE FUNCTION SP_PortalWeb2023_Insights_GetByArticleId(id int, culture text)
+RETURNS SETOF v_insights
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_insights v WHERE v."Id" = $1 AND v.culture = $2 AND v.tipo = 1
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Insights_GetByDossierId(id int, culture text)
+RETURNS SETOF v_insights
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_insights v WHERE v."Id" = $1 AND v.culture = $2 AND v.tipo = 2
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Insights_GetByCaseStudyId(id int, culture text)
+RETURNS SETOF v_insights
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM v_insights v WHERE v."Id" = $1 AND v.culture = $2 AND v.tipo = 3
+$$;
+
+-- The attachment of a dossier or case study, when it has one.
+CREATE FUNCTION SP_PortalWeb2023_LandingPage_GetNombreArchivo(IdLanding int, culture text)
+RETURNS TABLE ("NombreArchivo" text, "NombreArchivoOriginal" text, "Id" int)
+LANGUAGE sql STABLE AS $$
+    SELECT i.nombre_archivo, i.nombre_archivo_original, i.id FROM insights i
+    WHERE i.id = $1 AND i.culture = $2 AND i.tipo = 2 AND i.nombre_archivo IS NOT NULL
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_CasosDeEstudio_GetNombreArchivo(IdCaso int, culture text)
+RETURNS TABLE ("NombreArchivo" text, "NombreArchivoOriginal" text, "Id" int)
+LANGUAGE sql STABLE AS $$
+    SELECT i.nombre_archivo, i.nombre_archivo_original, i.id FROM insights i
+    WHERE i.id = $1 AND i.culture = $2 AND i.tipo = 3 AND i.nombre_archivo IS NOT NULL
+$$;
+
+-- The contacts (authors) of an article, dossier or case study.
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByArticulo(IdArticulo int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM v_profesionales p JOIN insights_profesionales r ON r.profesional_id = p."Id"
+    WHERE r.insight_id = $1 AND p.culture = $2 ORDER BY p."Name"
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByDossier(IdDossier int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM v_profesionales p JOIN insights_profesionales r ON r.profesional_id = p."Id"
+    WHERE r.insight_id = $1 AND p.culture = $2 ORDER BY p."Name"
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByCasoEstudio(IdCasoEstudio int, culture text)
+RETURNS SETOF v_profesionales
+LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM v_profesionales p JOIN insights_profesionales r ON r.profesional_id = p."Id"
+    WHERE r.insight_id = $1 AND p.culture = $2 ORDER BY p."Name"
+$$;
+
 -- Events and news (issue 5)
 
 -- Practice areas and professionals (issue 6)

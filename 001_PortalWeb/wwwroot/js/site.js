@@ -65,6 +65,68 @@ function AnimacionCarruselInsights() {
 
 // Insights (issue 4)
 
+// Runs the search of the insights form: loads the results panel, shows the total and the
+// filters chosen, and hides the form and the initial panels until VolverAlBuscador.
+function BuscarInsights() {
+    var $form = $('#frmBusquedaInsights'), $panel = $('#pnlResultadosInsights');
+    $form.find('#NroPag').val(1);
+    var filtros = [$form.find('[name=Palabras]').val(), NombreFiltro('Areas'), NombreFiltro('Tipo'),
+        NombreFiltro('Profesional'), $('#FechaDesde').val(), $('#FechaHasta').val()];
+    $('#datosBusqueda').text(filtros.filter(Boolean).join(' | '));
+    CargarSeccion($panel, '/Insights/ObtenerInsightsPorParams', $form.serialize()).done(function () {
+        $('#nroResultados').text($panel.find('[data-total]').data('total') || 0);
+        $form.addClass('d-none'); // hide() loses to Bootstrap's d-flex
+        $('#pnlContenidoInicialInsights').hide();
+        $('.modulo-result-content').show();
+    });
+}
+
+// The name of the value of the hidden field h{cosa}Insights: the combo's text, else the name
+// found by ObtenerSearchParams.
+function NombreFiltro(cosa) {
+    var $h = $('#h' + cosa + 'Insights'), valor = $h.val();
+    var $opcion = $('#pnl' + cosa + 'Insights option').filter(function () { return valor && this.value === valor; });
+    return valor ? ($opcion.text() || $h.data('nombre') || '') : '';
+}
+
+function VolverAlBuscador() {
+    $('#frmBusquedaInsights').removeClass('d-none');
+    $('.modulo-result-content').hide();
+    $('#pnlResultadosInsights').hide().empty();
+    $('#pnlContenidoInicialInsights').show();
+}
+
+// hTipo, hAreas and hProfesional in the address (the "see all" links) preset the filters and
+// run the search, once the names of the area and the professional are known.
+function ObtenerSearchParams(identif) {
+    var q = new URLSearchParams(location.search), buscar = false;
+    $('.modulo-result-content').hide();
+    ['Tipo', 'Areas', 'Profesional'].forEach(function (cosa) {
+        if (q.get('h' + cosa)) { $('#h' + cosa + identif).val(q.get('h' + cosa)); buscar = true; }
+    });
+    if (!buscar) return;
+    var nombre = function (cosa, url, datos) {
+        return datos[Object.keys(datos)[0]] && $.getJSON(url, datos).done(function (n) { $('#h' + cosa + identif).data('nombre', n); });
+    };
+    $.when(nombre('Areas', '/AreasPracticas/ObtenerNombreAreaPractica', { idArea: q.get('hAreas') }),
+        nombre('Profesional', '/Profesionales/ObtenerProfesional', { idProfesional: (q.get('hProfesional') || '').split(',')[0] }))
+        .always(BuscarInsights);
+}
+
+// The combos of areas and types; the choice goes to the hidden field the form sends.
+function InicializarCombosBusqueda() {
+    [['Areas', '/AreasPracticas/ObtenerComboAreas'], ['Tipo', '/Insights/ObtenerComboTipo']].forEach(function (c) {
+        var $h = $('#h' + c[0] + 'Insights');
+        $('#pnl' + c[0] + 'Insights').load(c[1] + '?identif=cbo' + c[0] + 'Insights', function () {
+            $(this).find('select').val($h.val()).on('change', function () { $h.val(this.value); });
+        });
+    });
+}
+
+function InicializarDatePickers() {
+    $('#FechaDesde, #FechaHasta').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
+}
+
 // Events and news (issue 5)
 
 // Practice areas and professionals (issue 6)

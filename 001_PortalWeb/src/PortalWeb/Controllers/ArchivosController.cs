@@ -76,12 +76,12 @@ namespace PortalWeb.Controllers
                 // Any other tipo, including a missing one, is looked up as a case study.
                 if (tipo == "Dossier")
                 {
-                    repositorio = @"LandingPages\";
+                    repositorio = "LandingPages/";
                     adjunto = _insightsBLL.GetAdjuntoLanding(Id,lang);
                 }
                 else
                 {
-                    repositorio = @"CasosDeEstudio\";
+                    repositorio = "CasosDeEstudio/";
                     adjunto = _insightsBLL.GetAdjuntoCasoEstudio(Id, lang);
 
                 }
@@ -91,9 +91,9 @@ namespace PortalWeb.Controllers
                 {
 
                     // DIR_REPOSITORIO must end with a separator. The stored file lives at
-                    // DIR_REPOSITORIO\folder\{adjunto.Id}\NombreArchivo and is downloaded under
-                    // NombreArchivoOriginal.
-                    var fullName = dirDestino + repositorio + adjunto.Id + @"\" + adjunto.NombreArchivo;
+                    // DIR_REPOSITORIO/folder/{adjunto.Id}/NombreArchivo ('/' serves Linux and
+                    // Windows) and is downloaded under NombreArchivoOriginal.
+                    var fullName = dirDestino + repositorio + adjunto.Id + "/" + adjunto.NombreArchivo;
                     if (System.IO.File.Exists(fullName))
                     {
                         // The whole file is loaded into memory before it is returned.
