@@ -409,6 +409,11 @@ internal class Program
             pattern: "modo-tordevik",
             defaults: new { controller = "ModoTordevik", action = "Index" });
 
+        app.MapControllerRoute(
+            name: "ModoTordevikLang",
+            pattern: "modo-tordevik&lang={lang}",
+            defaults: new { controller = "ModoTordevik", action = "Index" });
+
         // Here the id and the language are split by the last hyphen of the segment, so
         // "areas-de-practica/detalle/15-en" gives id "15" and lang "en". This route is registered
         // after AreasPracticasDetalle, and that template has the same shape

@@ -396,3 +396,56 @@ $$;
 -- Share by e-mail (issue 9)
 
 -- Firm pages and careers (issue 10)
+-- The firm's history and profile, one row per culture.
+CREATE TABLE IF NOT EXISTS perfil_firma (
+    culture text PRIMARY KEY,
+    historia text,
+    perfil_estudio text
+);
+
+-- Titled texts of the firm pages, by seccion ('internacional', 'cultura').
+CREATE TABLE IF NOT EXISTS varios_firma (
+    id int NOT NULL,
+    culture text NOT NULL,
+    seccion text NOT NULL,
+    orden int NOT NULL DEFAULT 0,
+    titulo text,
+    descripcion text,
+    PRIMARY KEY (id, culture)
+);
+
+-- The HiringRoom API's access and refresh tokens (one row once the first pair is stored).
+CREATE TABLE IF NOT EXISTS hiringroom_tokens (
+    access_token text NOT NULL,
+    refresh_token text NOT NULL
+);
+
+CREATE FUNCTION SP_PortalWeb2023_Varios_GetPerfilFirma(culture text)
+RETURNS TABLE ("Historia" text, "PerfilEstudio" text)
+LANGUAGE sql STABLE AS $$
+    SELECT p.historia, p.perfil_estudio FROM perfil_firma p WHERE p.culture = $1
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_Varios_GetBySeccion(Seccion text, culture text)
+RETURNS TABLE ("Id" int, "Titulo" text, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT v.id, v.titulo, v.descripcion FROM varios_firma v WHERE v.seccion = $1 AND v.culture = $2 ORDER BY v.orden, v.id
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_HiringRoom_Get()
+RETURNS TABLE ("AccessToken" text, "refreshToken" text)
+LANGUAGE sql STABLE AS $$
+    SELECT h.access_token, h.refresh_token FROM hiringroom_tokens h LIMIT 1
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_HiringRoom_Insert(AccessToken text, RefreshToken text)
+RETURNS boolean
+LANGUAGE sql AS $$
+    INSERT INTO hiringroom_tokens VALUES ($1, $2) RETURNING true
+$$;
+
+CREATE FUNCTION SP_PortalWeb2023_HiringRoom_Update(AccessToken text, RefreshToken text)
+RETURNS int
+LANGUAGE sql AS $$
+    WITH u AS (UPDATE hiringroom_tokens SET access_token = $1, refresh_token = $2 RETURNING 1) SELECT count(*)::int FROM u
+$$;

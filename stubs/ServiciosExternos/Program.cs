@@ -25,5 +25,26 @@ app.MapPost("/formularios/{id}", async (string id, HttpRequest request) =>
 // reCAPTCHA verify stand-in (issue 9)
 
 // HiringRoom API stand-in (issue 10)
+// POST /hiringroom/token gives an access/refresh token pair (the access token lasts ten minutes);
+// POST /hiringroom/token/refresh (form field refreshToken) gives a new pair once per refresh
+// token; GET /hiringroom/vacantes with "Authorization: Bearer <access token>" answers vacantes.json,
+// or 401 for an unknown or expired token; POST /hiringroom/token/caducar expires every access token.
+var accesos = new System.Collections.Concurrent.ConcurrentDictionary<string, DateTime>();
+var refrescos = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+IResult NuevoPar()
+{
+    string token = Guid.NewGuid().ToString("N"), refreshToken = Guid.NewGuid().ToString("N");
+    accesos[token] = DateTime.UtcNow.AddMinutes(10);
+    refrescos[refreshToken] = true;
+    return Results.Json(new { token, refreshToken });
+}
+app.MapPost("/hiringroom/token", NuevoPar);
+app.MapPost("/hiringroom/token/refresh", async (HttpRequest request) =>
+    refrescos.TryRemove((await request.ReadFormAsync())["refreshToken"].ToString(), out _) ? NuevoPar() : Results.Unauthorized());
+app.MapPost("/hiringroom/token/caducar", () => { foreach (var token in accesos.Keys) accesos[token] = DateTime.MinValue; });
+app.MapGet("/hiringroom/vacantes", (HttpRequest request) =>
+    accesos.TryGetValue(request.Headers.Authorization.ToString().Replace("Bearer ", ""), out var vence) && vence > DateTime.UtcNow
+        ? Results.Text(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "vacantes.json")), "application/json")
+        : Results.Unauthorized());
 
 app.Run();

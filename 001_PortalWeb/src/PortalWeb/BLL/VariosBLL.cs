@@ -1,5 +1,6 @@
 using PortalWeb.BLL.Interfaces;
 using PortalWeb.DAL.Interfaces;
+using PortalWeb.Models;
 
 namespace PortalWeb.BLL
 {
@@ -11,5 +12,9 @@ namespace PortalWeb.BLL
         {
             _variosDAL = variosDAL;
         }
+
+        public PerfilFirma GetPerfilFirma(string culture) => _variosDAL.GetPerfilFirma(culture);
+
+        public List<Varios> GetBySeccion(string seccion, string culture) => _variosDAL.GetBySeccion(seccion, culture);
     }
 }
