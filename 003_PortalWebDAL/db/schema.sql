@@ -955,3 +955,17 @@ RETURNS int
 LANGUAGE sql AS $$
     WITH u AS (UPDATE hiringroom_tokens SET access_token = $1, refresh_token = $2 RETURNING 1) SELECT count(*)::int FROM u
 $$;
+
+-- Site search: how many rows each section's own search returns for the words (contents are
+-- insights, news, events and podcast episodes).
+CREATE FUNCTION SP_PortalWeb2023_Busqueda_CantidadTotalDeResultados(Palabras text, culture text)
+RETURNS TABLE ("ProfesionalesTotal" int, "AreasPracticasTotal" int, "PremiosReconocimientosTotal" int, "ContenidosTotal" int)
+LANGUAGE sql STABLE AS $$
+    SELECT coalesce((SELECT max("TotalCount") FROM SP_PortalWeb2023_Profesionales_GetByParams($1, NULL, NULL, NULL, $2, 1, 1)), 0)::int,
+           coalesce((SELECT max("TotalCount") FROM SP_PortalWeb2023_AreasPracticas_GetByBusqueda($1, $2, 1, 1)), 0)::int,
+           coalesce((SELECT max("TotalCount") FROM SP_PortalWeb2023_Premios_GetByBusqueda($1, $2, 1, 1)), 0)::int,
+           (coalesce((SELECT max("TotalCount") FROM SP_PortalWeb2023_Insights_GetByParams($1, NULL, NULL, NULL, NULL, NULL, $2, 1, 1)), 0)
+            + coalesce((SELECT max("TotalCount") FROM SP_PortalWeb2023_Novedad_GetByParams($1, NULL, NULL, NULL, NULL, $2, 1, 1)), 0)
+            + coalesce((SELECT max("TotalCount") FROM SP_PortalWeb2023_Evento_GetByParams($1, NULL, NULL, NULL, NULL, $2, 1, 1)), 0)
+            + coalesce((SELECT max("TotalCount") FROM SP_PortalWeb2023_PodcastEpisodio_GetByParams($1, NULL, NULL, NULL, NULL, NULL, $2, 1, 1)), 0))::int
+$$;

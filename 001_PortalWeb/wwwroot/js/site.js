@@ -128,7 +128,7 @@ function InicializarDatePickers() {
 }
 
 // Events and news (issue 5)
-// Search forms of /events and /novedades-y-eventos (Shared/_BuscadorContenido, identif Eventos or
+// Search forms of /events and /novedades-y-eventos (Shared/_BuscadorEventosNovedades, identif Eventos or
 // Novedades): area combo, date pickers, and the filters a "see all" link passes (?hAreas=,
 // ?hProfesional=), which search at once; otherwise the initial content is shown.
 function InicializarBuscadorContenido(identif) {
