@@ -11,7 +11,7 @@ BEGIN
         EXECUTE 'DROP FUNCTION ' || f || ' CASCADE';
     END LOOP;
 END $$;
-DROP VIEW IF EXISTS v_insights, v_novedades, v_eventos, v_profesionales CASCADE;
+DROP VIEW IF EXISTS v_insights, v_novedades, v_eventos, v_profesionales, v_podcasts, v_podcast_episodios, v_premios CASCADE;
 
 -- Title and meta description of the home page.
 CREATE TABLE IF NOT EXISTS textos_meta (
@@ -385,7 +385,7 @@ LANGUAGE sql STABLE AS $$
     SELECT * FROM v_profesionales p WHERE p."Id" = $1 AND p.culture = $2
 $$;
 
--- Insights (issue 4)
+-- Insights
 
 -- Paged search of the list page: a filter that is null, empty or 0 (tipo) filters nothing;
 -- profesionales is a list of ids split by ','; the dates are dd/mm/yyyy.
@@ -462,7 +462,7 @@ LANGUAGE sql STABLE AS $$
     WHERE r.insight_id = $1 AND p.culture = $2 ORDER BY p."Name"
 $$;
 
--- Events and news (issue 5)
+-- Events and news
 -- Agenda of an event edition: its days, and each day's entries in both languages.
 CREATE TABLE IF NOT EXISTS eventos_agenda (
     id int PRIMARY KEY,
@@ -589,7 +589,7 @@ LANGUAGE sql STABLE AS $$
     WHERE r.evento_id = $1 AND p.culture = $2 ORDER BY p."Name"
 $$;
 
--- Practice areas and professionals (issue 6)
+-- Practice areas and professionals
 -- International desks (Varios rows) and the professionals who are their contacts.
 CREATE TABLE IF NOT EXISTS international_desks (
     id int NOT NULL,
@@ -672,7 +672,7 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 
--- Podcasts and awards (issue 7)
+-- Podcasts and awards
 -- Podcasts and their episodes; an episode relates to professionals and practice areas.
 CREATE TABLE IF NOT EXISTS podcasts (
     id int NOT NULL,
@@ -747,8 +747,6 @@ CREATE TABLE IF NOT EXISTS premios_areas (
     area_id int NOT NULL,
     PRIMARY KEY (premio_id, area_id)
 );
-
-DROP VIEW IF EXISTS v_podcasts, v_podcast_episodios, v_premios CASCADE;
 
 -- Podcasts with the columns of Podcast and their number of episodes in the same culture.
 CREATE VIEW v_podcasts AS
@@ -883,7 +881,7 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 
--- Share by e-mail (issue 9)
+-- Share by e-mail
 -- Who shared which item with whom; tipo is TypoItemCompartido's number (1 Articulo ... 5 Evento).
 CREATE TABLE IF NOT EXISTS auditoria_compartidos (
     id serial PRIMARY KEY,
@@ -901,7 +899,7 @@ LANGUAGE sql AS $$
     INSERT INTO auditoria_compartidos (destinatarios, remitente, comentario, item_id, tipo) VALUES ($1, $2, $3, $4, $5) RETURNING true
 $$;
 
--- Firm pages and careers (issue 10)
+-- Firm pages and careers
 -- The firm's history and profile, one row per culture.
 CREATE TABLE IF NOT EXISTS perfil_firma (
     culture text PRIMARY KEY,

@@ -24,7 +24,7 @@ app.MapPost("/formularios/{id}", async (string id, HttpRequest request) =>
     return Results.Content("<p style=\"font-family: sans-serif\">Gracias / Thank you</p>", "text/html");
 });
 
-// reCAPTCHA verify stand-in (issue 9)
+// reCAPTCHA verify stand-in
 // Valid only with the secret it is set with (setting SecretoCaptcha, by default the placeholder the
 // site sends) and a non-empty response, as the widget below gives once its box is ticked.
 string secretoCaptcha = app.Configuration["SecretoCaptcha"] ?? "RECAPTCHA_SECRET_KEY_PLACEHOLDER";
@@ -54,7 +54,7 @@ app.MapGet("/recaptcha/api.js", () => Results.Content("""
     };
     """, "text/javascript"));
 
-// HiringRoom API stand-in (issue 10)
+// HiringRoom API stand-in
 // POST /hiringroom/token gives an access/refresh token pair (the access token lasts ten minutes);
 // POST /hiringroom/token/refresh (form field refreshToken) gives a new pair once per refresh
 // token; GET /hiringroom/vacantes with "Authorization: Bearer <access token>" answers vacantes.json,

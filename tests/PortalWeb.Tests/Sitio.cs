@@ -10,7 +10,7 @@ namespace PortalWeb.Tests
     /// </summary>
     public class Sitio : IDisposable
     {
-        public static readonly string ConnectionString = Environment.GetEnvironmentVariable("PORTALWEB_PRUEBAS") ?? "Host=127.0.0.1;Port=5432;Database=portalweb_pruebas;Username=portalweb;Password=portalweb";
+        public const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=portalweb_pruebas;Username=portalweb;Password=portalweb";
 
         static Sitio()
         {

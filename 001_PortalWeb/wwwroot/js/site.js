@@ -63,7 +63,7 @@ function AnimacionCarruselInsights() {
     });
 }
 
-// Insights (issue 4)
+// Insights
 
 // Runs the search of the insights form: loads the results panel, shows the total and the
 // filters chosen, and hides the form and the initial panels until VolverAlBuscador.
@@ -127,7 +127,7 @@ function InicializarDatePickers() {
     $('#FechaDesde, #FechaHasta').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
 }
 
-// Events and news (issue 5)
+// Events and news
 // Search forms of /events and /novedades-y-eventos (Shared/_BuscadorEventosNovedades, identif Eventos or
 // Novedades): area combo, date pickers, and the filters a "see all" link passes (?hAreas=,
 // ?hProfesional=), which search at once; otherwise the initial content is shown.
@@ -180,7 +180,7 @@ $(document).on('change', '#ddlAgenda', function () {
     CargarSeccion('#pnlDetalleAgenda', '/Eventos/GetDetalleAgenda', 'idAgenda=' + (this.value || $(this).find('option').eq(1).val()));
 });
 
-// Practice areas and professionals (issue 6)
+// Practice areas and professionals
 // Professionals' search (form frmBusqueda{identif}): loads the results of its filters into
 // pnlResultados{identif}; with mostrar, the form gives way to the count and the filters chosen.
 function BuscarProfesionales(identif, mostrar) {
@@ -201,7 +201,7 @@ function NuevaBusquedaProfesionales(identif) {
 }
 
 
-// Podcasts and awards (issue 7)
+// Podcasts and awards
 // Podcast search: the filters of a "see all" link (hProfesional, hAreas) are preselected, then
 // the episodes are searched.
 function InicializarBuscadorPodcast() {
@@ -225,7 +225,7 @@ $(document).on('change', 'form[data-destino] select', function () {
     CargarSeccion($form.data('destino'), $form.data('accion'), $form.serialize());
 });
 
-// Share by e-mail and read aloud (issue 9)
+// Share by e-mail and read aloud
 var itemCompartido, audioLeido;
 
 // Opens the share form in the page's modal for the item (tipo: Articulo, Dossier, CasoEstudio,
@@ -260,5 +260,3 @@ function LeerEnVozAlta(selector) {
         .then(function (r) { return r.blob(); })
         .then(function (audio) { if (audio.size) (audioLeido = new Audio(URL.createObjectURL(audio))).play(); });
 }
-
-// Firm pages and careers (issue 10)
