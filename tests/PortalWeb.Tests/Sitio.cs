@@ -2,6 +2,9 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Npgsql;
 
+// One test at a time: NuevoId picks ids that a test running beside it could pick too.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PortalWeb.Tests
 {
     /// <summary>
