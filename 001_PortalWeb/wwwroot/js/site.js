@@ -123,8 +123,10 @@ function InicializarCombosBusqueda() {
     });
 }
 
-function InicializarDatePickers() {
-    $('#FechaDesde, #FechaHasta').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
+// Date pickers (dd/mm/yyyy, in the page's language) on the inputs selected, by default the
+// insights form's dates.
+function InicializarDatePickers(selector) {
+    $(selector || '#FechaDesde, #FechaHasta').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
 }
 
 // Events and news
@@ -137,7 +139,7 @@ function InicializarBuscadorContenido(identif) {
     ['hAreas', 'hProfesional'].forEach(function (p) {
         if (params.get(p)) { $('#' + p + identif).val(params.get(p)); filtrado = true; }
     });
-    $('#frmBusqueda' + identif + ' .date input').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
+    InicializarDatePickers('#frmBusqueda' + identif + ' .date input');
     $.get('/AreasPracticas/ObtenerComboAreas', { identif: 'ddlAreas' + identif }).done(function (html) {
         $('#pnlAreas' + identif).html(html).find('select').val($('#hAreas' + identif).val())
             .on('change', function () { $('#hAreas' + identif).val(this.value); });
@@ -207,7 +209,7 @@ function NuevaBusquedaProfesionales(identif) {
 function InicializarBuscadorPodcast() {
     var url = new URLSearchParams(location.search);
     $('#hProfesionalPodcast').val(url.get('hProfesional') || '');
-    $('#frmBusquedaPodcast .date input').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
+    InicializarDatePickers('#frmBusquedaPodcast .date input');
     CargarSeccion('#pnlAreasPodcast', '/AreasPracticas/ObtenerComboAreas?identif=AreaPractica').always(function () {
         $('#pnlAreasPodcast select').val(url.get('hAreas') || '');
         BuscarPodcasts();

@@ -10,13 +10,12 @@ namespace PortalWeb.Translate
     {
         public const string Cookie = "Idioma";
 
-        public static string Aplicar(HttpContext context, string lang)
+        public static void Aplicar(HttpContext context, string lang)
         {
             lang ??= context.Request.Cookies[Cookie];
             lang = lang == "en" ? "en" : "es";
             context.Response.Cookies.Append(Cookie, lang, new CookieOptions { Expires = DateTimeOffset.Now.AddYears(1), IsEssential = true });
             CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(lang);
-            return lang;
         }
     }
 }
