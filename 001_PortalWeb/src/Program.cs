@@ -20,6 +20,7 @@ internal class Program
         var logger = new LoggerConfiguration()
                        .ReadFrom.Configuration(builder.Configuration)
                        .CreateLogger();
+        Log.Logger = logger;
         builder.Host.UseSerilog(logger);
 
         builder.Services.AddControllersWithViews();

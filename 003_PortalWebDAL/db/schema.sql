@@ -19,6 +19,8 @@ CREATE TABLE IF NOT EXISTS textos_meta (
     title text NOT NULL,
     description text
 );
+-- The home page's texts until they are edited: the firm's name as title.
+INSERT INTO textos_meta (culture, title) VALUES ('es', 'Tordevik O''Cyvilio & Prireren'), ('en', 'Tordevik O''Cyvilio & Prireren') ON CONFLICT (culture) DO NOTHING;
 
 -- Visitors known to the marketing forms (they registered on a landing page).
 CREATE TABLE IF NOT EXISTS visitantes (

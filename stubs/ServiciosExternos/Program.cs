@@ -1,6 +1,7 @@
 // Stand-in for the outside services the portal calls, on this machine (servicios.sh starts it on
-// http://127.0.0.1:5100): the marketing-forms loader, which renders a plain form for a form id and
-// keeps what is sent through it in formularios.jsonl beside the program; the reCAPTCHA widget
+// http://127.0.0.1:5100): the marketing-forms loader, which renders a plain form for a form id (the
+// values of its query as hidden fields) and keeps what is sent through it in formularios.jsonl
+// beside the program; the reCAPTCHA widget
 // script and its verify address; the HiringRoom API (access/refresh tokens, vacancies from
 // vacantes.json).
 using System.Net;
@@ -8,20 +9,21 @@ using System.Text.Json;
 
 var app = WebApplication.CreateBuilder(args).Build();
 
-app.MapGet("/formularios/{id}", (string id) => Results.Content($"""
+app.MapGet("/formularios/{id}", (string id, HttpRequest request) => Results.Content($"""
     <form method="post" action="/formularios/{WebUtility.UrlEncode(id)}" style="font-family: sans-serif">
+        {string.Concat(request.Query.Select(c => $"<input type=\"hidden\" name=\"{WebUtility.HtmlEncode(c.Key)}\" value=\"{WebUtility.HtmlEncode(c.Value)}\">"))}
         <p><label>Nombre / Name <input name="nombre" required></label></p>
         <p><label>E-mail <input name="email" type="email" required></label></p>
         <p><button type="submit">Enviar / Send</button></p>
     </form>
-    """, "text/html"));
+    """, "text/html; charset=utf-8"));
 
 app.MapPost("/formularios/{id}", async (string id, HttpRequest request) =>
 {
     var form = await request.ReadFormAsync();
     var envio = new { formulario = id, fecha = DateTime.Now, campos = form.ToDictionary(c => c.Key, c => c.Value.ToString()) };
     await File.AppendAllTextAsync(Path.Combine(AppContext.BaseDirectory, "formularios.jsonl"), JsonSerializer.Serialize(envio) + "\n");
-    return Results.Content("<p style=\"font-family: sans-serif\">Gracias / Thank you</p>", "text/html");
+    return Results.Content("<p style=\"font-family: sans-serif\">Gracias / Thank you</p>", "text/html; charset=utf-8");
 });
 
 // reCAPTCHA verify stand-in

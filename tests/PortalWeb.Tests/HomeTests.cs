@@ -52,6 +52,18 @@ namespace PortalWeb.Tests
         }
 
         [Fact]
+        public async Task ElEnlaceDeIdiomaCambiaSoloLangYGanaALaRuta()
+        {
+            var client = _sitio.Cliente();
+
+            string pagina = await client.GetStringAsync("/events&lang=en?q=x");
+
+            Assert.Contains("<title>Events</title>", pagina);
+            Assert.Contains("href=\"?q=x&amp;lang=es\"", pagina);
+            Assert.Contains("<title>Eventos</title>", await client.GetStringAsync("/events&lang=en?q=x&lang=es"));
+        }
+
+        [Fact]
         public async Task ComprobacionVisitanteIdDevuelveElIdSoloSiEsConocido()
         {
             int id = Sitio.NuevoId("visitantes");

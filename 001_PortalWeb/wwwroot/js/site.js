@@ -49,9 +49,9 @@ function AbrirModalPersonalizado(url) {
 }
 
 // Puts the marketing form formId into the element selector (the forms service is set in
-// AppSettings:URL_FORMULARIOS).
-function CargarFormularioDynamics(selector, formId) {
-    var src = $('body').data('formularios') + encodeURIComponent(formId);
+// AppSettings:URL_FORMULARIOS); the values of campos, if any, are sent with the form.
+function CargarFormularioDynamics(selector, formId, campos) {
+    var src = $('body').data('formularios') + encodeURIComponent(formId) + (campos ? '?' + $.param(campos) : '');
     $(selector).html($('<iframe class="formulario-dynamics"></iframe>').attr('src', src));
 }
 
@@ -97,7 +97,7 @@ function VolverAlBuscador() {
 }
 
 // hTipo, hAreas and hProfesional in the address (the "see all" links) preset the filters and
-// run the search, once the names of the area and the professional are known.
+// run the search, once the names of the type, the area and the professional are known.
 function ObtenerSearchParams(identif) {
     var q = new URLSearchParams(location.search), buscar = false;
     $('.modulo-result-content').hide();
@@ -105,11 +105,15 @@ function ObtenerSearchParams(identif) {
         if (q.get('h' + cosa)) { $('#h' + cosa + identif).val(q.get('h' + cosa)); buscar = true; }
     });
     if (!buscar) return;
-    var nombre = function (cosa, url, datos) {
-        return datos[Object.keys(datos)[0]] && $.getJSON(url, datos).done(function (n) { $('#h' + cosa + identif).data('nombre', n); });
+    var nombre = function (cosa, url, datos, leer) {
+        var $h = $('#h' + cosa + identif);
+        return $h.val() && $.get(url, datos).done(function (r) { $h.data('nombre', leer ? leer(r) : r); });
     };
     $.when(nombre('Areas', '/AreasPracticas/ObtenerNombreAreaPractica', { idArea: q.get('hAreas') }),
-        nombre('Profesional', '/Profesionales/ObtenerProfesional', { idProfesional: (q.get('hProfesional') || '').split(',')[0] }))
+        nombre('Profesional', '/Profesionales/ObtenerProfesional', { idProfesional: (q.get('hProfesional') || '').split(',')[0] }),
+        nombre('Tipo', '/Insights/ObtenerComboTipo', { identif: 'cboTipo' }, function (combo) {
+            return $('<div>').html(combo).find('option[value="' + q.get('hTipo') + '"]').text();
+        }))
         .always(BuscarInsights);
 }
 

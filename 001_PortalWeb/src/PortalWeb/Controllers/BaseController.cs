@@ -27,7 +27,7 @@ namespace PortalWeb.Controllers
 
         public override void OnActionExecuting(ActionExecutingContext context)
         {
-            Idioma.Aplicar(HttpContext, (string)RouteData.Values["lang"] ?? (string)Request.Query["lang"]);
+            Idioma.Aplicar(HttpContext, (string)Request.Query["lang"] ?? (string)RouteData.Values["lang"]);
             baseUrl = $"{Request.Scheme}://{Request.Host}{Request.PathBase}/";
             base.OnActionExecuting(context);
         }
