@@ -109,12 +109,5 @@ namespace PortalWeb.DAL
 			cn.AddParam("culture", culture, System.Data.ParameterDirection.Input);
 			return cn.Select<Basic>("SP_PortalWeb2023_Idiomas_GetCombo");
 		}
-
-		public IList<Basic> GetAreasPracticas(string culture)
-		{
-			var cn = new ConnectionFunctions();
-			cn.AddParam("culture", culture, System.Data.ParameterDirection.Input);
-			return cn.Select<Basic>("SP_PortalWeb2023_AreasPracticas_GetCombo");
-		}
 	}
 }

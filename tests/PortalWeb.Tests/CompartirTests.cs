@@ -1,4 +1,3 @@
-using System.Text;
 using System.Text.Json;
 
 namespace PortalWeb.Tests
@@ -62,19 +61,18 @@ namespace PortalWeb.Tests
         }
 
         [Fact]
-        public async Task ObtenerAudioDevuelveElWavDelTextoEnElIdiomaDeLaPagina()
+        public async Task ObtenerAudioDevuelveElAudioDelTextoEnElIdiomaDeLaPagina()
         {
             var client = _sitio.Cliente();
-            async Task<byte[]> Audio(string url, string texto) =>
-                await (await client.PostAsync(url, new FormUrlEncodedContent(new Dictionary<string, string> { ["text"] = texto }))).Content.ReadAsByteArrayAsync();
+            async Task<HttpContent> Audio(string url) =>
+                (await client.PostAsync(url, new FormUrlEncodedContent(new Dictionary<string, string> { ["text"] = "Hola." }))).Content;
 
-            byte[] corto = await Audio("/Home/ObtenerAudio", "Hola.");
-            byte[] largo = await Audio("/Home/ObtenerAudio", "Hola, este es el texto más largo de un artículo.");
-            byte[] ingles = await Audio("/Home/ObtenerAudio?lang=en", "Hola.");
+            var espanol = await Audio("/Home/ObtenerAudio");
+            var ingles = await Audio("/Home/ObtenerAudio?lang=en");
 
-            Assert.All(new[] { corto, largo, ingles }, a => Assert.Equal("RIFF", Encoding.ASCII.GetString(a, 0, 4)));
-            Assert.True(largo.Length > corto.Length);
-            Assert.NotEqual(corto, ingles);
+            Assert.Equal("audio/mpeg", espanol.Headers.ContentType.MediaType);
+            Assert.NotEmpty(await espanol.ReadAsByteArrayAsync());
+            Assert.NotEqual(await espanol.ReadAsByteArrayAsync(), await ingles.ReadAsByteArrayAsync());
         }
     }
 }

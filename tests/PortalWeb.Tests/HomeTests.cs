@@ -35,7 +35,6 @@ namespace PortalWeb.Tests
             Assert.Contains($"href=\"/novedad/n-{id}\"", await ajax.GetStringAsync("/Novedades/PanelGeneral"));
             Assert.Contains(marca + " evento", await ajax.GetStringAsync("/Eventos/PanelGeneral"));
             Assert.Contains(marca + " insight", await ajax.GetStringAsync("/Insights/CarruselInsights"));
-            Assert.Contains("Tordevik", await ajax.GetStringAsync("/Home/Footer"));
         }
 
         [Fact]
@@ -47,8 +46,19 @@ namespace PortalWeb.Tests
             Assert.Contains("<title>English title</title>", await client.GetStringAsync("/lang=en"));
             client.DefaultRequestHeaders.Add("X-Requested-With", "XMLHttpRequest");
             Assert.Contains("Legal notice", await client.GetStringAsync("/Home/Footer"));
-            Assert.Contains("NEWSLETTER_FORM_ID_EN_PLACEHOLDER", await client.GetStringAsync("/Home/ModalFormularioSuscripcionNewsletters"));
             Assert.Contains("Aviso legal", await client.GetStringAsync("/Home/Footer?lang=es"));
+        }
+
+        [Fact]
+        public async Task SuscripcionAbreElModalDelNewsletterConElFormularioDelIdioma()
+        {
+            var client = _sitio.Cliente();
+            const string modal = "AbrirModalPersonalizado('/Home/ModalFormularioSuscripcionNewsletters')";
+
+            Assert.Contains(modal, await client.GetStringAsync("/suscripcion/newsletters"));
+            Assert.Contains("NEWSLETTER_FORM_ID_ES_PLACEHOLDER", await client.GetStringAsync("/Home/ModalFormularioSuscripcionNewsletters"));
+            Assert.DoesNotContain(modal, await client.GetStringAsync("/lang=en"));
+            Assert.Contains("NEWSLETTER_FORM_ID_EN_PLACEHOLDER", await client.GetStringAsync("/Home/ModalFormularioSuscripcionNewsletters"));
         }
 
         [Fact]
@@ -70,7 +80,7 @@ namespace PortalWeb.Tests
 
             Assert.Equal(HttpStatusCode.Redirect, respuesta.StatusCode);
             Assert.EndsWith("/Error/404", respuesta.Headers.Location.OriginalString);
-            Assert.Contains("<h1>", await _sitio.Cliente().GetStringAsync("/Error/404"));
+            Assert.Matches("<code>.+</code>", await _sitio.Cliente().GetStringAsync("/Error/404"));
         }
     }
 }

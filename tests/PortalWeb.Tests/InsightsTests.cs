@@ -42,8 +42,9 @@ namespace PortalWeb.Tests
             Assert.Contains("data-total=\"14\"", pagina2);
             Assert.Equal(2, Regex.Matches(pagina2, "item-contenido").Count);
             Assert.Contains("data-pagina=\"2\"", pagina2);
-            Assert.Contains($"href=\"/Landing/s-{dossier}\"", await Buscar($"AreaPractica={area}"));
-            Assert.Contains("data-total=\"1\"", await Buscar($"AreaPractica={area}"));
+            string porArea = await Buscar($"AreaPractica={area}");
+            Assert.Contains($"href=\"/Landing/s-{dossier}\"", porArea);
+            Assert.Contains("data-total=\"1\"", porArea);
             Assert.Contains("data-total=\"1\"", await Buscar("FechaDesde=01/01/2099&FechaHasta=31/12/2099"));
             Assert.Contains("data-total=\"0\"", await Buscar("FechaDesde=01/07/2099"));
             Assert.Contains("data-total=\"13\"", await Buscar("Tipo=1"));

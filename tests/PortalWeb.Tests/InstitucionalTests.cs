@@ -73,10 +73,16 @@ namespace PortalWeb.Tests
         [Fact]
         public async Task DiversidadCargaLosPremiosDeDiversidad()
         {
+            string marca = "Prueba" + Guid.NewGuid().ToString("N")[..8];
+            Sitio.Sql("INSERT INTO premios (id, culture, type, year, titulo, slug, diversidad) VALUES (@p0, 'es', 'premios', 2025, @p1, 'd', true), (@p0 + 1, 'es', 'premios', 2025, @p2, 'p', false)", Sitio.NuevoId("premios"), marca + " diversidad", marca + " comun");
+
             string pagina = await _sitio.Cliente().GetStringAsync("/diversidad&lang=en");
+            string panel = await _sitio.Cliente(ajax: true).GetStringAsync("/Premios/PanelPremioByDiversidad");
 
             Assert.Contains("<title>Diversity</title>", pagina);
             Assert.Contains("data-url=\"/Premios/PanelPremioByDiversidad\"", pagina);
+            Assert.Contains(marca + " diversidad", panel);
+            Assert.DoesNotContain(marca + " comun", panel);
         }
 
         [Fact]

@@ -5,12 +5,9 @@ namespace PortalWeb.DAL.Interfaces
 {
 	public interface IGeneralDAL
 	{
-		Persona ObtenerUsuarioPorIniciales(string login);
-		string Encriptar(string val);
 		string Desencriptar(string val);
 		TextoMetaDTO GetTextoMetaHome(string culture);
 		int CheckVisitanteId(int visitanteId);
-		string GetEmailByVisitanteId(int visitanteId);
 		Buscador ObtenerCantidadTotalResultados(string palabras, string culture);
 		bool GuardarRegistroEnvioEmail(QEmail q);
 	}

@@ -16,6 +16,5 @@ namespace PortalWeb.DAL.Interfaces
 		Profesional GetProfesionalById(int id, string culture);
 		IList<string> GetIdiomasByProfesionalId(int id, string culture);
 		IList<Basic> GetIdiomas(string culture);
-		IList<Basic> GetAreasPracticas(string culture);
 	}
 }

@@ -8,10 +8,12 @@ namespace PortalWeb.BLL
     public class ProfesionalesBLL : IProfesionalesBLL
     {
         private readonly IProfesionalesDAL _profesionalesDAL;
+        private readonly IAreasPracticasDAL _areasPracticasDAL;
 
-        public ProfesionalesBLL(IProfesionalesDAL profesionalesDAL)
+        public ProfesionalesBLL(IProfesionalesDAL profesionalesDAL, IAreasPracticasDAL areasPracticasDAL)
         {
             _profesionalesDAL = profesionalesDAL;
+            _areasPracticasDAL = areasPracticasDAL;
         }
 
         public IList<Profesional> GetProfesionalesByArticulo(int idArticulo, string culture) => _profesionalesDAL.GetProfesionalesByArticulo(idArticulo, culture);
@@ -36,6 +38,6 @@ namespace PortalWeb.BLL
 
         public IList<Basic> GetIdiomas(string culture) => _profesionalesDAL.GetIdiomas(culture);
 
-        public IList<Basic> GetAreasPracticas(string culture) => _profesionalesDAL.GetAreasPracticas(culture);
+        public IList<Basic> GetAreasPracticas(string culture) => _areasPracticasDAL.ObtenerComboAreas(culture);
     }
 }

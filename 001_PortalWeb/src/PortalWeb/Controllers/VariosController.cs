@@ -63,7 +63,7 @@ namespace PortalWeb.Controllers
             {
                 ViewBag.Title = titulo;
                 ViewBag.Description = descripcion;
-                var vm = new VariosVM { RutaBaseImagenes = GetRutaBaseImagenes() };
+                var vm = new VariosVM();
                 vm.ListVarios = _variosBLL.GetBySeccion(seccion, GetCultura());
                 return View("Varios", vm);
             }
