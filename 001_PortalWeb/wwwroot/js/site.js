@@ -70,8 +70,8 @@ function AnimacionCarruselInsights() {
 function BuscarInsights() {
     var $form = $('#frmBusquedaInsights'), $panel = $('#pnlResultadosInsights');
     $form.find('#NroPag').val(1);
-    var filtros = [$form.find('[name=Palabras]').val(), NombreFiltro('Areas'), NombreFiltro('Tipo'),
-        NombreFiltro('Profesional'), $('#FechaDesde').val(), $('#FechaHasta').val()];
+    var filtros = [$form.find('[name=Palabras]').val(), NombreFiltro('Areas', 'Insights'), NombreFiltro('Tipo', 'Insights'),
+        NombreFiltro('Profesional', 'Insights'), $('#FechaDesde').val(), $('#FechaHasta').val()];
     $('#datosBusqueda').text(filtros.filter(Boolean).join(' | '));
     CargarSeccion($panel, '/Insights/ObtenerInsightsPorParams', $form.serialize()).done(function () {
         $('#nroResultados').text($panel.find('[data-total]').data('total') || 0);
@@ -81,11 +81,11 @@ function BuscarInsights() {
     });
 }
 
-// The name of the value of the hidden field h{cosa}Insights: the combo's text, else the name
+// The name of the value of the hidden field h{cosa}{identif}: the combo's text, else the name
 // found by ObtenerSearchParams.
-function NombreFiltro(cosa) {
-    var $h = $('#h' + cosa + 'Insights'), valor = $h.val();
-    var $opcion = $('#pnl' + cosa + 'Insights option').filter(function () { return valor && this.value === valor; });
+function NombreFiltro(cosa, identif) {
+    var $h = $('#h' + cosa + identif), valor = $h.val();
+    var $opcion = $('#pnl' + cosa + identif + ' option').filter(function () { return valor && this.value === valor; });
     return valor ? ($opcion.text() || $h.data('nombre') || '') : '';
 }
 
@@ -96,15 +96,17 @@ function VolverAlBuscador() {
     $('#pnlContenidoInicialInsights').show();
 }
 
-// hTipo, hAreas and hProfesional in the address (the "see all" links) preset the filters and
-// run the search, once the names of the type, the area and the professional are known.
-function ObtenerSearchParams(identif) {
-    var q = new URLSearchParams(location.search), buscar = false;
+// hTipo, hAreas and hProfesional in the address (the "see all" links) preset the filters of the
+// form identif and run its search (buscar, by default the insights'), once the names of the
+// type, the area and the professional are known. Says whether a filter was preset.
+function ObtenerSearchParams(identif, buscar) {
+    var q = new URLSearchParams(location.search), preset = false;
     $('.modulo-result-content').hide();
     ['Tipo', 'Areas', 'Profesional'].forEach(function (cosa) {
-        if (q.get('h' + cosa)) { $('#h' + cosa + identif).val(q.get('h' + cosa)); buscar = true; }
+        var $h = $('#h' + cosa + identif);
+        if (q.get('h' + cosa) && $h.length) { $h.val(q.get('h' + cosa)); preset = true; }
     });
-    if (!buscar) return;
+    if (!preset) return false;
     var nombre = function (cosa, url, datos, leer) {
         var $h = $('#h' + cosa + identif);
         return $h.val() && $.get(url, datos).done(function (r) { $h.data('nombre', leer ? leer(r) : r); });
@@ -114,7 +116,8 @@ function ObtenerSearchParams(identif) {
         nombre('Tipo', '/Insights/ObtenerComboTipo', { identif: 'cboTipo' }, function (combo) {
             return $('<div>').html(combo).find('option[value="' + q.get('hTipo') + '"]').text();
         }))
-        .always(BuscarInsights);
+        .always(function () { (buscar || BuscarInsights)(identif); });
+    return true;
 }
 
 // The combos of areas and types; the choice goes to the hidden field the form sends.
@@ -133,41 +136,29 @@ function InicializarDatePickers(selector) {
     $(selector || '#FechaDesde, #FechaHasta').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
 }
 
-// Events and news
-// Search forms of /events and /novedades-y-eventos (Shared/_BuscadorEventosNovedades, identif Eventos or
-// Novedades): area combo, date pickers, and the filters a "see all" link passes (?hAreas=,
-// ?hProfesional=), which search at once; otherwise the initial content is shown.
+// Events, news and podcast episodes
+// Search forms of /events, /novedades-y-eventos and /podcast (Shared/_BuscadorEventosNovedades,
+// identif Eventos, Novedades or Podcast): area combo, date pickers, and the filters a "see all"
+// link passes, which search at once (ObtenerSearchParams); otherwise the initial content is shown.
 function InicializarBuscadorContenido(identif) {
-    var params = new URLSearchParams(location.search);
-    var filtrado = false;
-    ['hAreas', 'hProfesional'].forEach(function (p) {
-        if (params.get(p)) { $('#' + p + identif).val(params.get(p)); filtrado = true; }
-    });
     InicializarDatePickers('#frmBusqueda' + identif + ' .date input');
     $.get('/AreasPracticas/ObtenerComboAreas', { identif: 'ddlAreas' + identif }).done(function (html) {
         $('#pnlAreas' + identif).html(html).find('select').val($('#hAreas' + identif).val())
             .on('change', function () { $('#hAreas' + identif).val(this.value); });
-    }).always(function () {
-        if (filtrado) BuscarContenido(identif);
-        else NuevaBusquedaContenido(identif);
     });
+    if (!ObtenerSearchParams(identif, BuscarContenido)) NuevaBusquedaContenido(identif);
 }
 
 // Loads the first page of results into #pnlResultados{identif}, with their count and the filters used.
 function BuscarContenido(identif) {
     var $form = $('#frmBusqueda' + identif);
     var $panel = $('#pnlResultados' + identif);
-    var filtros = [$form.find('[name=Palabras]').val(), $('#hAreas' + identif).val() ? $('#ddlAreas' + identif + ' option:selected').text() : '',
+    var filtros = [$form.find('[name=Palabras]').val(), NombreFiltro('Areas', identif), NombreFiltro('Profesional', identif),
         $.grep([$form.find('[name=FechaDesde]').val(), $form.find('[name=FechaHasta]').val()], Boolean).join(' - ')];
     CargarSeccion($panel, $form.data('buscar'), $form.serialize()).done(function () {
         $('#nroResultados').text($panel.find('[data-total]').data('total') || 0);
         $('#datosBusqueda').text($.grep(filtros, Boolean).join(' | '));
         $('#resultado' + identif).show();
-    });
-    var idProfesional = $('#hProfesional' + identif).val();
-    if (idProfesional) $.getJSON('/Profesionales/ObtenerProfesional', { idProfesional: idProfesional }).done(function (nombre) {
-        filtros.push(nombre);
-        $('#datosBusqueda').text($.grep(filtros, Boolean).join(' | '));
     });
 }
 
@@ -208,22 +199,6 @@ function NuevaBusquedaProfesionales(identif) {
 
 
 // Podcasts and awards
-// Podcast search: the filters of a "see all" link (hProfesional, hAreas) are preselected, then
-// the episodes are searched.
-function InicializarBuscadorPodcast() {
-    var url = new URLSearchParams(location.search);
-    $('#hProfesionalPodcast').val(url.get('hProfesional') || '');
-    InicializarDatePickers('#frmBusquedaPodcast .date input');
-    CargarSeccion('#pnlAreasPodcast', '/AreasPracticas/ObtenerComboAreas?identif=AreaPractica').always(function () {
-        $('#pnlAreasPodcast select').val(url.get('hAreas') || '');
-        BuscarPodcasts();
-    });
-}
-
-function BuscarPodcasts() {
-    CargarSeccion('#pnlEpisodiosPodcast', '/Podcasts/ObtenerEpisodios', $('#frmBusquedaPodcast').serialize());
-}
-
 // Awards' filters: a combo of a form with data-destino reloads that panel from the form's
 // data-accion with the form's values (area on the awards page, year in an area's panel).
 $(document).on('change', 'form[data-destino] select', function () {
