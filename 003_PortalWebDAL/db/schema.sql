@@ -453,15 +453,13 @@ $$;
 CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByDossier(IdDossier int, culture text)
 RETURNS SETOF v_profesionales
 LANGUAGE sql STABLE AS $$
-    SELECT p.* FROM v_profesionales p JOIN insights_profesionales r ON r.profesional_id = p."Id"
-    WHERE r.insight_id = $1 AND p.culture = $2 ORDER BY p."Name"
+    SELECT * FROM SP_PortalWeb2023_Profesionales_GetByArticulo($1, $2)
 $$;
 
 CREATE FUNCTION SP_PortalWeb2023_Profesionales_GetByCasoEstudio(IdCasoEstudio int, culture text)
 RETURNS SETOF v_profesionales
 LANGUAGE sql STABLE AS $$
-    SELECT p.* FROM v_profesionales p JOIN insights_profesionales r ON r.profesional_id = p."Id"
-    WHERE r.insight_id = $1 AND p.culture = $2 ORDER BY p."Name"
+    SELECT * FROM SP_PortalWeb2023_Profesionales_GetByArticulo($1, $2)
 $$;
 
 -- Events and news
