@@ -77,11 +77,11 @@ internal class Program
         if (!app.Environment.IsDevelopment())
         {
             app.UseExceptionMiddleware();
+            app.UseHsts();
         }
         else
         {
             app.UseDeveloperExceptionPage();
-            app.UseHsts();
         }
 
         // Static files are served before session and routing, so requests for assets end here
@@ -285,12 +285,12 @@ internal class Program
         // A second address for the awards page, without the "institucional/" prefix. Its language
         // form uses "=" directly after the page name instead of "&lang=".
         app.MapControllerRoute(
-            name: "Premios",
+            name: "PremiosReconocimientos",
             pattern: "premios-y-reconocimientos",
             defaults: new { controller = "Premios", action = "Premios" });
 
         app.MapControllerRoute(
-            name: "PremiosLang",
+            name: "PremiosReconocimientosLang",
             pattern: "premios-y-reconocimientos={lang}",
             defaults: new { controller = "Premios", action = "Premios" });
       

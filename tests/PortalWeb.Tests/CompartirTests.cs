@@ -44,7 +44,7 @@ namespace PortalWeb.Tests
             Assert.Equal("{\"success\":true}", await Compartir(para, "Mire " + marca, "token"));
             var correo = Assert.Single(Correos(para));
             Assert.Equal("TORDEVIK O'CYVILIO & PRIREREN: Contenido compartido", correo.GetProperty("asunto").GetString());
-            Assert.Contains("yo@correo.example le comparte el siguiente contenido: Mire " + marca + "<br /><a href=\"/Publicacion/x-5\">", correo.GetProperty("cuerpo").GetString());
+            Assert.Contains("yo@correo.example le comparte el siguiente contenido: Mire " + marca + "<br />&lt;a href=&quot;/Publicacion/x-5&quot;&gt;", correo.GetProperty("cuerpo").GetString());
             Assert.True(correo.GetProperty("tls").GetBoolean());
             Assert.Equal(1L, Sitio.Sql("SELECT count(*) FROM auditoria_compartidos WHERE destinatarios = @p0 AND remitente = 'yo@correo.example' AND comentario = @p1 AND item_id = 5 AND tipo = 1", para, "Mire " + marca));
         }
@@ -70,7 +70,7 @@ namespace PortalWeb.Tests
             var espanol = await Audio("/Home/ObtenerAudio");
             var ingles = await Audio("/Home/ObtenerAudio?lang=en");
 
-            Assert.Equal("audio/mpeg", espanol.Headers.ContentType.MediaType);
+            Assert.Equal("audio/wav", espanol.Headers.ContentType.MediaType);
             Assert.NotEmpty(await espanol.ReadAsByteArrayAsync());
             Assert.NotEqual(await espanol.ReadAsByteArrayAsync(), await ingles.ReadAsByteArrayAsync());
         }

@@ -21,20 +21,24 @@ namespace PortalWeb.Tests
             Sitio.Sql("INSERT INTO novedades (id, culture, titulo, slug, fecha_publicacion) VALUES (@p0, 'es', @p1, 'n', '2100-01-01')", id, marca + " novedad");
             Sitio.Sql("INSERT INTO eventos (id, culture, titulo, slug, fecha_desde) VALUES (@p0, 'es', @p1, 'e', '2100-01-01')", Sitio.NuevoId("eventos"), marca + " evento");
             Sitio.Sql("INSERT INTO insights (id, culture, tipo, titulo, slug, fecha_publicacion) VALUES (@p0, 'es', 1, @p1, 'i', '2100-01-01')", Sitio.NuevoId("insights"), marca + " insight");
-            var client = _sitio.Cliente();
+            Sitio.Sql("INSERT INTO insights (id, culture, tipo, titulo, slug, fecha_publicacion, picture) VALUES (@p0, 'es', 1, @p1, 'i', '2100-01-01', 'foto')", Sitio.NuevoId("insights"), marca + " sin extension");
             var ajax = _sitio.Cliente(ajax: true);
 
-            string inicio = await client.GetStringAsync("/");
+            var respuesta = await _sitio.Cliente(baseAddress: "https://portal.example").GetAsync("/");
+            string inicio = await respuesta.Content.ReadAsStringAsync();
             string destacados = await ajax.GetStringAsync("/Home/Destacados");
 
             Assert.Contains($"<title>{marca} titulo</title>", inicio);
             Assert.Contains($"content=\"{marca} descripcion\"", inicio);
+            Assert.True(respuesta.Headers.Contains("Strict-Transport-Security"));
             Assert.Contains(marca + "1", destacados);
             Assert.Contains(marca + "2", destacados);
             Assert.DoesNotContain(marca + "3", destacados);
             Assert.Contains($"href=\"/novedad/n-{id}\"", await ajax.GetStringAsync("/Novedades/PanelGeneral"));
             Assert.Contains(marca + " evento", await ajax.GetStringAsync("/Eventos/PanelGeneral"));
-            Assert.Contains(marca + " insight", await ajax.GetStringAsync("/Insights/CarruselInsights"));
+            string carrusel = await ajax.GetStringAsync("/Insights/CarruselInsights");
+            Assert.Contains(marca + " insight", carrusel);
+            Assert.Contains(marca + " sin extension", carrusel);
         }
 
         [Fact]

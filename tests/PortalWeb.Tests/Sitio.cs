@@ -23,9 +23,9 @@ namespace PortalWeb.Tests
         // Production, as the README starts it: errors go through the ExceptionMiddleware.
         private readonly WebApplicationFactory<Program> _factory = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.UseEnvironment("Production"));
 
-        public HttpClient Cliente(bool ajax = false)
+        public HttpClient Cliente(bool ajax = false, string baseAddress = "http://localhost")
         {
-            var client = _factory.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+            var client = _factory.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false, BaseAddress = new Uri(baseAddress) });
             if (ajax) client.DefaultRequestHeaders.Add("X-Requested-With", "XMLHttpRequest");
             return client;
         }

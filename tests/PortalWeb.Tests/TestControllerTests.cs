@@ -19,14 +19,14 @@ namespace PortalWeb.Tests
         }
 
         [Fact]
-        public async Task MailEntregaElMensajeDePruebaSinTls()
+        public async Task MailEntregaElMensajeDePruebaPorTls()
         {
             int antes = CompartirTests.Correos("usuario.prueba@correo.example").Count;
 
             Assert.Contains("Mensaje Enviado", await _sitio.Cliente().GetStringAsync("/Test/Mail"));
             var correo = Assert.Single(CompartirTests.Correos("usuario.prueba@correo.example").Skip(antes));
             Assert.Equal("Prueba", correo.GetProperty("asunto").GetString());
-            Assert.False(correo.GetProperty("tls").GetBoolean());
+            Assert.True(correo.GetProperty("tls").GetBoolean());
         }
     }
 }

@@ -130,7 +130,7 @@ namespace AspNetCoreGeneratedDocument
 
                     if (insight.Picture != null)
                     {
-                        var namePicture = insight.Picture.Substring(0, insight.Picture.LastIndexOf("."));
+                        var namePicture = insight.Picture.LastIndexOf(".") > -1 ? insight.Picture.Substring(0, insight.Picture.LastIndexOf(".")) : insight.Picture;
                         string versionPicture = string.Empty;
                         if (insight.Picture.LastIndexOf("?v=") > -1)
                         {

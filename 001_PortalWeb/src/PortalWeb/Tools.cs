@@ -107,8 +107,8 @@ namespace PortalWeb
             }
         }
         /// <summary>
-        /// Differs from SendMail: SSL is off, no port is set so the SmtpClient default applies, and
-        /// the message is sent regardless of SENDMAIL.
+        /// Differs from SendMail: no port is set so the SmtpClient default applies, and the message
+        /// is sent regardless of SENDMAIL.
         /// </summary>
         public void SendMailAlways(QEmail q)
         {
@@ -149,7 +149,7 @@ namespace PortalWeb
                             message.Bcc.Add(email);
                     }
                 }
-                client.EnableSsl = false;
+                client.EnableSsl = true;
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
                 client.Host = Server;
                 if (string.IsNullOrEmpty(Usuario) == true)

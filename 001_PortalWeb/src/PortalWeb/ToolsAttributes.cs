@@ -44,8 +44,13 @@ namespace PortalWeb
             }
             catch (Exception ex)
             {
-                // The exception is logged and not rethrown, so it ends here.
+                // The exception is logged and not rethrown; the visitor is sent to the error page
+                // unless the response has already started.
                 _logger.LogError(ex.Message + " :: " + ex.TargetSite?.ToString() + " :: " + ex.StackTrace);
+                if (!httpContext.Response.HasStarted)
+                {
+                    httpContext.Response.Redirect("/Error/500");
+                }
             }
         }
     }

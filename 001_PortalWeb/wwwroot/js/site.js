@@ -210,9 +210,9 @@ $(document).on('change', 'form[data-destino] select', function () {
 var itemCompartido, audioLeido;
 
 // Opens the share form in the page's modal for the item (tipo: Articulo, Dossier, CasoEstudio,
-// Novedad or Evento); the content sent is a link to the current page.
+// Novedad or Evento); the content sent is the current page's title and address, as plain text.
 function AbrirCompartirPorEmail(idItem, tipo) {
-    itemCompartido = { IdItem: idItem, Tipo: tipo, Contenido: $('<a>').attr('href', location.href).text(document.title)[0].outerHTML };
+    itemCompartido = { IdItem: idItem, Tipo: tipo, Contenido: document.title + ' ' + location.href };
     AbrirModalPersonalizado('/Home/ModalCompartirPorEmail');
 }
 

@@ -241,7 +241,7 @@ namespace PortalWeb.Controllers
             return PartialView("_ModalCompartirPorEmail");
         }
 
-        public static string CaptchaPrivateKey { get => "RECAPTCHA_SECRET_KEY_PLACEHOLDER"; }
+        public string CaptchaPrivateKey { get => _configuration.GetValue<string>("AppSettings:CAPTCHA_PRIVATE_KEY"); }
 
         [HttpPost]
         public IActionResult CompartirPorEmail(QEmail q, string captcha)
@@ -257,7 +257,7 @@ namespace PortalWeb.Controllers
                     return Json(new { success = false, message = Resources.RModalEmail.ValidarCaptcha });
                 }
                 q.Subject = "TORDEVIK O'CYVILIO & PRIREREN: " + Resources.RModalEmail.Subject;
-                q.Contenido = HtmlEncoder.Default.Encode((!String.IsNullOrEmpty(q.Nombre) ? q.Nombre : q.Remitente) ?? "") + Resources.RModalEmail.Comentario + HtmlEncoder.Default.Encode(q.Comentario ?? "") + "<br />" + q.Contenido;
+                q.Contenido = HtmlEncoder.Default.Encode((!String.IsNullOrEmpty(q.Nombre) ? q.Nombre : q.Remitente) ?? "") + Resources.RModalEmail.Comentario + HtmlEncoder.Default.Encode(q.Comentario ?? "") + "<br />" + HtmlEncoder.Default.Encode(q.Contenido ?? "");
 
                 _tools.SendMail(q);
                 _generalBLL.GuardarRegistroEnvioEmail(q);
@@ -271,6 +271,7 @@ namespace PortalWeb.Controllers
                     Subject = "INFORME PORTAL WEB: EMAIL ENVIADO - De: " + q.Remitente + " A: " + q.Destinatarios,
                     Contenido = HtmlEncoder.Default.Encode(q.Comentario ?? "") + "<br /> " + q.Contenido
                 };
+                _tools.SendMail(qe);
 
                 return Json(new { success = true });
             }
@@ -338,7 +339,7 @@ namespace PortalWeb.Controllers
                 var responseStream = response;
                 var stream = new MemoryStream(responseStream.AudioContent.ToByteArray());
 
-                return new FileStreamResult(stream, "audio/mpeg");
+                return new FileStreamResult(stream, "audio/wav");
             }
             catch (Exception ex)
             {
