@@ -1,3 +1,7 @@
+using System.Net;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+
 namespace PortalWeb.Tests
 {
     public class TestControllerTests : IClassFixture<Sitio>
@@ -27,6 +31,17 @@ namespace PortalWeb.Tests
             var correo = Assert.Single(CompartirTests.Correos("usuario.prueba@correo.example").Skip(antes));
             Assert.Equal("Prueba", correo.GetProperty("asunto").GetString());
             Assert.True(correo.GetProperty("tls").GetBoolean());
+        }
+
+        [Fact]
+        public async Task MailSinServidorDeCorreoLlevaALaPaginaDeError()
+        {
+            // Nothing listens on 127.0.0.2:25, so sending throws and the ExceptionMiddleware answers.
+            using var factory = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.UseEnvironment("Production").UseSetting("EmailsSettings:SERVER", "127.0.0.2"));
+            var respuesta = await factory.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false }).GetAsync("/Test/Mail");
+
+            Assert.Equal(HttpStatusCode.Redirect, respuesta.StatusCode);
+            Assert.EndsWith("/Error/500", respuesta.Headers.Location.OriginalString);
         }
     }
 }
