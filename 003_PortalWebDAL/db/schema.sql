@@ -387,8 +387,6 @@ LANGUAGE sql STABLE AS $$
     SELECT * FROM v_profesionales p WHERE p."Id" = $1 AND p.culture = $2
 $$;
 
--- Insights
-
 -- Paged search of the list page: a filter that is null, empty or 0 (tipo) filters nothing;
 -- profesionales is a list of ids split by ','; the dates are dd/mm/yyyy.
 CREATE FUNCTION SP_PortalWeb2023_Insights_GetByParams(key text, profesionales text, areaspracticas int, fechadesde text,
@@ -462,7 +460,6 @@ LANGUAGE sql STABLE AS $$
     SELECT * FROM SP_PortalWeb2023_Profesionales_GetByArticulo($1, $2)
 $$;
 
--- Events and news
 -- Agenda of an event edition: its days, and each day's entries in both languages.
 CREATE TABLE IF NOT EXISTS eventos_agenda (
     id int PRIMARY KEY,
@@ -589,7 +586,6 @@ LANGUAGE sql STABLE AS $$
     WHERE r.evento_id = $1 AND p.culture = $2 ORDER BY p."Name"
 $$;
 
--- Practice areas and professionals
 -- International desks (Varios rows) and the professionals who are their contacts.
 CREATE TABLE IF NOT EXISTS international_desks (
     id int NOT NULL,
@@ -672,7 +668,6 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 
--- Podcasts and awards
 -- Podcasts and their episodes; an episode relates to professionals and practice areas.
 CREATE TABLE IF NOT EXISTS podcasts (
     id int NOT NULL,
@@ -881,7 +876,6 @@ LANGUAGE sql STABLE AS $$
 $$;
 
 
--- Share by e-mail
 -- Who shared which item with whom; tipo is TypoItemCompartido's number (1 Articulo ... 5 Evento).
 CREATE TABLE IF NOT EXISTS auditoria_compartidos (
     id serial PRIMARY KEY,
@@ -899,7 +893,6 @@ LANGUAGE sql AS $$
     INSERT INTO auditoria_compartidos (destinatarios, remitente, comentario, item_id, tipo) VALUES ($1, $2, $3, $4, $5) RETURNING true
 $$;
 
--- Firm pages and careers
 -- The firm's history and profile, one row per culture.
 CREATE TABLE IF NOT EXISTS perfil_firma (
     culture text PRIMARY KEY,

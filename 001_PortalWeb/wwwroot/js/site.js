@@ -63,8 +63,6 @@ function AnimacionCarruselInsights() {
     });
 }
 
-// Insights
-
 // Runs the search of the insights form: loads the results panel, shows the total and the
 // filters chosen, and hides the form and the initial panels until VolverAlBuscador.
 function BuscarInsights() {
@@ -136,7 +134,6 @@ function InicializarDatePickers(selector) {
     $(selector || '#FechaDesde, #FechaHasta').datepicker({ format: 'dd/mm/yyyy', language: $('html').attr('lang'), autoclose: true, clearBtn: true });
 }
 
-// Events, news and podcast episodes
 // Search forms of /events, /novedades-y-eventos and /podcast (Shared/_BuscadorEventosNovedades,
 // identif Eventos, Novedades or Podcast): area combo, date pickers, and the filters a "see all"
 // link passes, which search at once (ObtenerSearchParams); otherwise the initial content is shown.
@@ -177,7 +174,6 @@ $(document).on('change', '#ddlAgenda', function () {
     CargarSeccion('#pnlDetalleAgenda', '/Eventos/GetDetalleAgenda', 'idAgenda=' + (this.value || $(this).find('option').eq(1).val()));
 });
 
-// Practice areas and professionals
 // Professionals' search (form frmBusqueda{identif}): loads the results of its filters into
 // pnlResultados{identif}; with mostrar, the form gives way to the count and the filters chosen.
 function BuscarProfesionales(identif, mostrar) {
@@ -198,7 +194,6 @@ function NuevaBusquedaProfesionales(identif) {
 }
 
 
-// Podcasts and awards
 // Awards' filters: a combo of a form with data-destino reloads that panel from the form's
 // data-accion with the form's values (area on the awards page, year in an area's panel).
 $(document).on('change', 'form[data-destino] select', function () {
@@ -206,7 +201,6 @@ $(document).on('change', 'form[data-destino] select', function () {
     CargarSeccion($form.data('destino'), $form.data('accion'), $form.serialize());
 });
 
-// Share by e-mail and read aloud
 var itemCompartido, audioLeido;
 
 // Opens the share form in the page's modal for the item (tipo: Articulo, Dossier, CasoEstudio,
