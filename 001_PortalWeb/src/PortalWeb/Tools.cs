@@ -23,7 +23,7 @@ namespace PortalWeb
         protected readonly IConfiguration _configuration;
         public static StringBuilder TempMenssage = new StringBuilder();
         #endregion
-        #region DataMembers
+        #region Envio de emails
         public void NotSendMail(QEmail q)
         {
         }

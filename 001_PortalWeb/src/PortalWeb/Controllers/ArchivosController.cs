@@ -22,7 +22,7 @@ namespace PortalWeb.Controllers
         //Constructor
         public ArchivosController(
             IConfiguration configuration,
-            ILogger<InsightsController> logger,
+            ILogger<ArchivosController> logger,
             IGeneralBLL generalBLL,
             IInsightsBLL insightsBLL)
             : base(configuration, logger, generalBLL)

@@ -250,16 +250,16 @@ namespace PortalWeb.Controllers
                 // Registration stays open through the last day: DateTime.Today carries no time, so
                 // an event ending today still counts as pending. FechaHasta is used when set,
                 // otherwise FechaDesde, so single-day events close the day after they start.
-                bool PreliminarJunioNov2023 = DateTime.Today <= (detalleEventoVM.Evento.FechaHasta ?? detalleEventoVM.Evento.FechaDesde);
+                bool eventoPendiente = DateTime.Today <= (detalleEventoVM.Evento.FechaHasta ?? detalleEventoVM.Evento.FechaDesde);
 
                 // Detail content is loaded only once the event's last day has passed; while it is
                 // pending or running, the view gets the registration option instead.
-                if (!PreliminarJunioNov2023)
+                if (!eventoPendiente)
                 {
                     detalleEventoVM.Contenido = _eventosBLL.GetContenidoByEvento(id);
                 }
 
-                ViewBag.Registrarse = PreliminarJunioNov2023;
+                ViewBag.Registrarse = eventoPendiente;
 
 
                 detalleEventoVM.RutaBaseImagenes = GetRutaBaseImagenes();
@@ -338,14 +338,12 @@ namespace PortalWeb.Controllers
                 detalleEventoVM.Evento.Id = idEdicionEvento;
                 detalleEventoVM.RutaBaseImagenes = GetRutaBaseImagenes();
 
-                //Preeliminar, inscripción no disponible
-
-                bool PreliminarJunioNov2023 = DateTime.Today <= (detalleEventoVM.Evento.FechaHasta ?? detalleEventoVM.Evento.FechaDesde);
+                bool eventoPendiente = DateTime.Today <= (detalleEventoVM.Evento.FechaHasta ?? detalleEventoVM.Evento.FechaDesde);
 
                 // While the event is pending only the footer image is shown, and the panel is left
                 // out entirely when there is none. Extra content is fetched only after the event
                 // has ended.
-                if (PreliminarJunioNov2023)
+                if (eventoPendiente)
                 {
                     if (string.IsNullOrEmpty(detalleEventoVM.Evento.ImagenFooter))
                         return Content("");

@@ -14,7 +14,7 @@ namespace PortalWeb.Controllers
     {
         private readonly IPremiosBLL _premiosBLL;
 
-        public PremiosController(IConfiguration configuration, ILogger<BaseController> logger, IGeneralBLL generalBLL, IPremiosBLL premiosBLL) : base(configuration, logger, generalBLL)
+        public PremiosController(IConfiguration configuration, ILogger<PremiosController> logger, IGeneralBLL generalBLL, IPremiosBLL premiosBLL) : base(configuration, logger, generalBLL)
         {
             _premiosBLL = premiosBLL;
         }

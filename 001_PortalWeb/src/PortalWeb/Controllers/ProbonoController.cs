@@ -8,7 +8,7 @@ namespace PortalWeb.Controllers
 {
     public class ProbonoController : BaseController
     {
-        public ProbonoController(IConfiguration configuration, ILogger<BaseController> logger, IGeneralBLL generalBLL) : base(configuration, logger, generalBLL)
+        public ProbonoController(IConfiguration configuration, ILogger<ProbonoController> logger, IGeneralBLL generalBLL) : base(configuration, logger, generalBLL)
         {
 
         }
