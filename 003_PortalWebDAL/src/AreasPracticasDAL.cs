@@ -84,7 +84,7 @@ namespace PortalWeb.DAL
 			// TotalCount is read only after Select, so it describes this query. TotalPages is a
 			// ceiling division: 25 rows at 10 per page gives 24/10+1 = 3.4, truncated to 3. 20
 			// rows gives 2.9, so 2, and 0 rows gives 0.9, so 0.
-			qAreaPractica.TotalPages = (int)Math.Truncate((double)((cn.TotalCount - 1) / (double)qAreaPractica.PageSize + 1));
+			qAreaPractica.TotalPages = (int)Math.Truncate((cn.TotalCount - 1) / (double)qAreaPractica.PageSize + 1);
 			return lst;
 		}
 		

@@ -41,7 +41,7 @@ namespace PortalWeb.DAL
 			// This uses the same ceiling division as the other searches: 11 events at 5 per page
 			// gives 10/5+1 = 3, so 3 pages. A PageSize of 0 divides by zero in double arithmetic
 			// instead of throwing.
-			q.TotalPages = (int)Math.Truncate((double)((cn.TotalCount - 1) / (double)q.PageSize + 1));									
+			q.TotalPages = (int)Math.Truncate((cn.TotalCount - 1) / (double)q.PageSize + 1);									
 			return lst;
 		}
 

@@ -39,7 +39,7 @@ namespace PortalWeb.DAL
 			q.TotalCount = cn.TotalCount;
 			// TotalCount is read after Select. For 7 results at 3 per page, 6/3+1 = 3, so 3 pages.
 			// An exact multiple such as 6 gives 5/3+1 = 2.67, which truncates to 2.
-			q.TotalPages = (int)Math.Truncate((double)((cn.TotalCount - 1) / (double)q.PageSize + 1));
+			q.TotalPages = (int)Math.Truncate((cn.TotalCount - 1) / (double)q.PageSize + 1);
 			return lst;
 		}
 

@@ -40,7 +40,7 @@ namespace PortalWeb.DAL
 			q.TotalCount = cn.TotalCount;
 			// This uses the same ceiling division as the other searches. For 31 news items at 10
 			// per page, 30/10+1 = 4, so 4 pages, and for 0 items it is 0.
-			q.TotalPages = (int)Math.Truncate((double)((cn.TotalCount - 1) / (double)q.PageSize + 1));
+			q.TotalPages = (int)Math.Truncate((cn.TotalCount - 1) / (double)q.PageSize + 1);
 			return lst;
 		}
 

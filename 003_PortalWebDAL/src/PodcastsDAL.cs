@@ -42,7 +42,7 @@ namespace PortalWeb.DAL
 			cn.AddParam("PageSize", q.PageSize, System.Data.ParameterDirection.Input);
 			var lst = cn.Select<PodcastEpisodio>("SP_PortalWeb2023_PodcastEpisodio_GetByParams");
 			q.TotalCount = cn.TotalCount;
-			q.TotalPages = (int)Math.Truncate((double)((cn.TotalCount - 1) / (double)q.PageSize + 1));
+			q.TotalPages = (int)Math.Truncate((cn.TotalCount - 1) / (double)q.PageSize + 1);
 			return lst;
 		}
 	}

@@ -33,7 +33,7 @@ namespace PortalWeb.DAL
 			cn.AddParam("PageSize", q.PageSize, System.Data.ParameterDirection.Input);
 			var lst = cn.Select<Premios>("SP_PortalWeb2023_Premios_GetByParamsPaginado");
 			q.TotalCount = cn.TotalCount;
-			q.TotalPages = (int)Math.Truncate((double)((cn.TotalCount - 1) / (double)q.PageSize + 1));
+			q.TotalPages = (int)Math.Truncate((cn.TotalCount - 1) / (double)q.PageSize + 1);
 			return lst;
 		}
 
@@ -46,7 +46,7 @@ namespace PortalWeb.DAL
 			cn.AddParam("PageSize", q.PageSize, System.Data.ParameterDirection.Input);
 			var lst = cn.Select<Premios>("SP_PortalWeb2023_Premios_GetByBusqueda");
 			q.TotalCount = cn.TotalCount;
-			q.TotalPages = (int)Math.Truncate((double)((cn.TotalCount - 1) / (double)q.PageSize + 1));
+			q.TotalPages = (int)Math.Truncate((cn.TotalCount - 1) / (double)q.PageSize + 1);
 			return lst;
 		}
 

@@ -61,13 +61,13 @@ namespace PortalWeb.Controllers
             {
                 // The id arrives encrypted. A missing, undecryptable or non-numeric value throws
                 // and ends in the catch, which returns _Archivo404.
-                int Id = int.Parse(_generalBLL.Desencriptar((string)this.HttpContext.Request.Query["id"]));
-                string tipo = (string)this.HttpContext.Request.Query["tipo"];
+                int Id = int.Parse(_generalBLL.Desencriptar(this.HttpContext.Request.Query["id"]));
+                string tipo = this.HttpContext.Request.Query["tipo"];
 
                 string dirDestino = _configuration.GetValue<string>("AppSettings:DIR_REPOSITORIO");
                 string repositorio = string.Empty;
 
-                string lang = (string)this.HttpContext.Request.Query["lang"];
+                string lang = this.HttpContext.Request.Query["lang"];
                 // Without a lang parameter, the current thread culture name is used, such as
                 // "es-ES".
                 lang = lang == null ? Thread.CurrentThread.CurrentCulture.Name : lang;

@@ -48,15 +48,15 @@ namespace PortalWeb.Controllers
                 switch (tipo)
                 {
                     case "Article":
-                         (vm.items) = _profesionalesBLL.GetProfesionalesByArticulo(idInsight, Thread.CurrentThread.CurrentCulture.Name);
+                         vm.items = _profesionalesBLL.GetProfesionalesByArticulo(idInsight, Thread.CurrentThread.CurrentCulture.Name);
                         break;
 
                     case "Dossier":
-                        (vm.items) = _profesionalesBLL.GetProfesionalesByDossier(idInsight, Thread.CurrentThread.CurrentCulture.Name);
+                        vm.items = _profesionalesBLL.GetProfesionalesByDossier(idInsight, Thread.CurrentThread.CurrentCulture.Name);
                         break;
 
                     case "CaseStudy":
-                        (vm.items) = _profesionalesBLL.GetProfesionalesByCasoEstudio(idInsight, Thread.CurrentThread.CurrentCulture.Name);
+                        vm.items = _profesionalesBLL.GetProfesionalesByCasoEstudio(idInsight, Thread.CurrentThread.CurrentCulture.Name);
                         break;
                 }
 
@@ -87,7 +87,7 @@ namespace PortalWeb.Controllers
                 vm.RutaBaseImagenes = _configuration.GetValue<string>("AppSettings:DIR_REPOSITORIO_URL");
                 vm.Titulo = Resources.RInsights.Contactos;
 
-                (vm.items) = _profesionalesBLL.GetProfesionalesByNovedad(idNovedad, GetCultura());
+                vm.items = _profesionalesBLL.GetProfesionalesByNovedad(idNovedad, GetCultura());
 
                 if (vm.items.Count() == 0)
                 {
@@ -159,7 +159,7 @@ namespace PortalWeb.Controllers
                 // Culture is always overwritten from the server, so a value sent by the client is
                 // never used.
                 parametros.Culture = GetCultura();
-                (pvm.Profesionales) = _profesionalesBLL.GetProfesionalesByParams(parametros);
+                pvm.Profesionales = _profesionalesBLL.GetProfesionalesByParams(parametros);
                 pvm.Titulo = Resources.RProfesionales.Profesionales;
                 pvm.RutaBaseImagenes = GetRutaBaseImagenes();
 
@@ -188,7 +188,7 @@ namespace PortalWeb.Controllers
                 vm.RutaBaseImagenes = _configuration.GetValue<string>("AppSettings:DIR_REPOSITORIO_URL");
                 vm.Titulo = Resources.RInsights.Contactos;
 
-                (vm.items) = _profesionalesBLL.GetProfesionalByInternationalDesk(idInternationalDesk, GetCultura());
+                vm.items = _profesionalesBLL.GetProfesionalByInternationalDesk(idInternationalDesk, GetCultura());
 
                 if (vm.items.Count() == 0)
                 {
@@ -243,7 +243,7 @@ namespace PortalWeb.Controllers
             {
                 vm.RutaBaseImagenes = _configuration.GetValue<string>("AppSettings:DIR_REPOSITORIO_URL");
 
-                (vm.Profesional) = _profesionalesBLL.GetProfesionalById(id, Thread.CurrentThread.CurrentCulture.Name);
+                vm.Profesional = _profesionalesBLL.GetProfesionalById(id, Thread.CurrentThread.CurrentCulture.Name);
 
                 // A missing lawyer is logged at info level and answered with the 404 view, kept
                 // apart from real errors.
@@ -293,7 +293,7 @@ namespace PortalWeb.Controllers
             // These combo actions have no try/catch, so an exception from the data layer is not
             // logged here and reaches the normal error handling.
             BasicVM vm = new BasicVM();
-            (vm.iLista) = _profesionalesBLL.GetIdiomas(GetCultura());
+            vm.iLista = _profesionalesBLL.GetIdiomas(GetCultura());
 
             vm.placeholder = Resources.RProfesionales.Idioma;
             // identif becomes the name of the rendered control, which lets one page hold several
@@ -307,7 +307,7 @@ namespace PortalWeb.Controllers
         public IActionResult GetAreasPracticas(string identif)
         {
             BasicVM vm = new BasicVM();
-            (vm.iLista) = _profesionalesBLL.GetAreasPracticas(GetCultura());
+            vm.iLista = _profesionalesBLL.GetAreasPracticas(GetCultura());
 
             vm.placeholder = Resources.RProfesionales.AreaDePractica;
             vm.nombre = identif;
@@ -321,7 +321,7 @@ namespace PortalWeb.Controllers
             // Positions come from a fixed list, not from data. The Id keys are what the search
             // sends back, and only the labels are translated.
             BasicSVM vm = new BasicSVM();
-            (vm.iLista) = new List<BasicS>
+            vm.iLista = new List<BasicS>
             {
                 new BasicS(){Id="partner",Descripcion= Resources.RProfesionalRol.partner},
                 new BasicS(){Id="associated",Descripcion= Resources.RProfesionalRol.associated},
@@ -347,7 +347,7 @@ namespace PortalWeb.Controllers
             {
                 PanelProfesionalesVM pvm = new PanelProfesionalesVM();
                 parametros.Culture = GetCultura();
-                (pvm.Profesionales) = _profesionalesBLL.GetProfesionalesByParams(parametros);
+                pvm.Profesionales = _profesionalesBLL.GetProfesionalesByParams(parametros);
                 pvm.Titulo = Resources.RProfesionales.Profesionales;
                 pvm.RutaBaseImagenes = GetRutaBaseImagenes();
 
