@@ -44,8 +44,7 @@ namespace PortalWeb.DAL
 			cn.AddParam("Id", id, System.Data.ParameterDirection.Input);
 			cn.AddParam("culture", culture, System.Data.ParameterDirection.Input);
 			// The name comes back as a single scalar value instead of a row set.
-			var lst = cn.SelectEscalar<string>("SP_PortalWeb2023_AreasPracticas_GetNameById");
-			return lst;
+			return cn.SelectEscalar<string>("SP_PortalWeb2023_AreasPracticas_GetNameById");
 		}
 		public AreaPractica GetDetalleAreaPractica(int id, string culture)
 		{

@@ -64,8 +64,7 @@ namespace PortalWeb.Controllers
         {
             try
             {
-                TextoMetaDTO textoMeta = new TextoMetaDTO();
-                textoMeta = _generalBLL.GetTextosMeta(System.Threading.Thread.CurrentThread.CurrentCulture.Name);
+                TextoMetaDTO textoMeta = _generalBLL.GetTextosMeta(System.Threading.Thread.CurrentThread.CurrentCulture.Name);
                 ViewBag.Title = textoMeta.Title;
                 ViewBag.Description = textoMeta.Description;
                 ViewBag.MenuHome = "start";
@@ -83,8 +82,7 @@ namespace PortalWeb.Controllers
         {
             try
             {
-                TextoMetaDTO textoMeta = new TextoMetaDTO();
-                textoMeta = _generalBLL.GetTextosMeta(System.Threading.Thread.CurrentThread.CurrentCulture.Name);
+                TextoMetaDTO textoMeta = _generalBLL.GetTextosMeta(System.Threading.Thread.CurrentThread.CurrentCulture.Name);
                 ViewBag.Title = textoMeta.Title;
                 ViewBag.Description = textoMeta.Description;
                 ViewBag.MenuHome = "start";
@@ -336,8 +334,7 @@ namespace PortalWeb.Controllers
 
                 var response = await client.SynthesizeSpeechAsync(input, voice, config);
 
-                var responseStream = response;
-                var stream = new MemoryStream(responseStream.AudioContent.ToByteArray());
+                var stream = new MemoryStream(response.AudioContent.ToByteArray());
 
                 return new FileStreamResult(stream, "audio/wav");
             }
@@ -352,9 +349,7 @@ namespace PortalWeb.Controllers
         private IList<AreaPractica> GetCachedAreasPracticas()
         {
             string culture = GetCultura();
-            IList<AreaPractica> resultData = null;
-
-            resultData = SessionHelper.GetObjectFromJson<IList<AreaPractica>>(this.HttpContext.Session, "AreasPracticas-" + culture);
+            IList<AreaPractica> resultData = SessionHelper.GetObjectFromJson<IList<AreaPractica>>(this.HttpContext.Session, "AreasPracticas-" + culture);
 
             if (resultData != null)
             {
