@@ -80,19 +80,19 @@ namespace PortalWeb.Controllers
                 vm.VerTodosVisible = true;
                 vm.VerPaginacion = false;
                 vm.RutaBaseImagenes = _configuration.GetValue<string>("AppSettings:DIR_REPOSITORIO_URL");
-                // The numbers 1, 2 and 3 match the type ids offered in ObtenerComboTipo. Any other
+                // The TipoInsight values match the type ids offered in ObtenerComboTipo. Any other
                 // value gets the generic title and leaves Identif unset.
                 switch (tipoInsight)
                 {
-                    case 1:
+                    case (int)Enums.TipoInsight.Articulo:
                         vm.Titulo = Resources.RInsights.Articulos;
                         vm.Identif = "Articulo";
                         break;
-                    case 2:
+                    case (int)Enums.TipoInsight.Dossier:
                         vm.Titulo = Resources.RInsights.Dossiers;
                         vm.Identif = "Dossier";
                         break;
-                    case 3:
+                    case (int)Enums.TipoInsight.CasoEstudio:
                         vm.Titulo = Resources.RInsights.Casos;
                         vm.Identif = "CasoEstudio";
                         break;
@@ -135,13 +135,13 @@ namespace PortalWeb.Controllers
                 // Identif is not set.
                 switch (qInsights.Tipo)
                 {
-                    case 1:
+                    case (int)Enums.TipoInsight.Articulo:
                         vm.Titulo = Resources.RInsights.Articulos;
                         break;
-                    case 2:
+                    case (int)Enums.TipoInsight.Dossier:
                         vm.Titulo = Resources.RInsights.Dossiers;
                         break;
-                    case 3:
+                    case (int)Enums.TipoInsight.CasoEstudio:
                         vm.Titulo = Resources.RInsights.Casos;
                         break;
                     default:
@@ -179,17 +179,17 @@ namespace PortalWeb.Controllers
                     {
                         // These ids must stay in step with the type numbers used by the panel
                         // switches above.
-                        Id = 1,
+                        Id = (int)Enums.TipoInsight.Articulo,
                         Descripcion = Resources.RGlobal.Articulo
                     },
                     new Basic()
                     {
-                        Id = 2,
+                        Id = (int)Enums.TipoInsight.Dossier,
                         Descripcion = Resources.RGlobal.Dossier
                     },
                     new Basic()
                     {
-                        Id = 3,
+                        Id = (int)Enums.TipoInsight.CasoEstudio,
                         Descripcion = Resources.RGlobal.CasoEstudio
                     }
                 };
