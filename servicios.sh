@@ -14,7 +14,7 @@ SELECT 'CREATE DATABASE ' || d || ' OWNER portalweb' FROM unnest(ARRAY['portalwe
 SQL
 # portalweb is the site's; portalweb_pruebas is where the tests insert their rows.
 for db in portalweb portalweb_pruebas; do
-    PGPASSWORD=portalweb psql -v ON_ERROR_STOP=1 -q -h 127.0.0.1 -U portalweb -d $db -f 003_PortalWebDAL/db/schema.sql
+    PGPASSWORD=portalweb psql -v ON_ERROR_STOP=1 -q -h 127.0.0.1 -U portalweb -d $db -f PortalWebDAL/db/schema.sql
 done
 
 # The stand-in for the outside services (stubs/ServiciosExternos), built into its own folder so
