@@ -21,7 +21,7 @@ done
 # that a later build of the solution does not touch the running copy.
 if ! curl -s -o /dev/null http://127.0.0.1:5100/; then
     dotnet build -v q -nologo stubs/ServiciosExternos -o stubs/ServiciosExternos/bin/servicio >/dev/null
-    (cd stubs/ServiciosExternos/bin/servicio && nohup dotnet ServiciosExternos.dll --urls http://127.0.0.1:5100 >servicio.log 2>&1 &)
+    (cd stubs/ServiciosExternos/bin/servicio && exec nohup dotnet ServiciosExternos.dll --urls http://127.0.0.1:5100 >servicio.log 2>&1 &)
     until curl -s -o /dev/null http://127.0.0.1:5100/; do sleep 0.5; done
 fi
 
